@@ -69,5 +69,19 @@ namespace P2PControlLib {
         [DispId(10)]
         [return: MarshalAs(UnmanagedType.Struct)]
         object GetAdhocChannels([In()] uint ulNetMode);
+        
+        [DispId(-514)]
+        bool Enabled {
+            [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+            [DispId(-514)]
+            get;
+        }
+        
+        [DispId(-504)]
+        short BorderStyle {
+            [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+            [DispId(-504)]
+            get;
+        }
     }
 }

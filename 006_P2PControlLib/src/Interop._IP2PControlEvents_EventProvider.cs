@@ -150,7 +150,7 @@ namespace P2PControlLib {
     }
 
     public void Dispose() {
-      this.Finalize();
+      this.Cleanup();
       GC.SuppressFinalize((object) this);
     }
   }

@@ -69,5 +69,23 @@ namespace P2PControlLib {
         [DispId(10)]
         [return: MarshalAs(UnmanagedType.Struct)]
         public virtual extern object GetAdhocChannels([In()] uint ulNetMode);
+        
+        [DispId(-514)]
+        public virtual extern bool Enabled {
+            [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+            [DispId(-514)]
+            get;
+        }
+        
+        [DispId(-504)]
+        public virtual extern short BorderStyle {
+            [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+            [DispId(-504)]
+            get;
+        }
+        
+        public virtual extern event _IP2PControlEvents_P2PErrorEventHandler P2PError;
+        
+        public virtual extern event _IP2PControlEvents_MemberChangeEventHandler MemberChange;
     }
 }
