@@ -4,7 +4,6 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using Access_Connections;
 using Access_Connections.Resource;
-using Access_Connections.UI.Components;
 using Microsoft.Win32;
 
 namespace Access_Connections {

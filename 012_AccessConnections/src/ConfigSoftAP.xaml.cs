@@ -2,7 +2,6 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using ACCOMWrapperLib;
-using AcWin8COMLib;
 using Access_Connections.Resource;
 
 

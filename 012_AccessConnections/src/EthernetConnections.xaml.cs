@@ -4,7 +4,6 @@ using System.Windows.Controls;
 using System.Windows.Ink;
 using System.Windows.Media.Animation;
 using ACCOMWrapperLib;
-using Access_Connections.AcIntfMgr;
 using Access_Connections.Resource;
 
 

@@ -2,7 +2,6 @@ using System;
 using System.Windows;
 using System.Resources;
 using System.Windows.Media;
-using ACBluetooth;
 
 
 

@@ -196,7 +196,7 @@ namespace Access_Connections
                         // shell pick an icon from the name without the file existing locally.
                         string szFileExtension = iExtensionIndex >= 0 ? fileEntry.name.Substring(iExtensionIndex) : fileEntry.name;
                         Win32.SHGetFileInfo(szFileExtension, 0, ref shellInfo, (uint)Marshal.SizeOf(shellInfo), (uint)(Win32.SHGFI_ICON | Win32.SHGFI_USEFILEATTRIBUTES | Win32.SHGFI_SMALLICON));
-                        Icon objIcon = Icon.FromHandle(shellInfo.hIcon);
+                        Icon objIcon = System.Drawing.Icon.FromHandle(shellInfo.hIcon);
                         System.Drawing.Bitmap btmapImage = objIcon.ToBitmap();
 
                         //To convert bitmap to bitmap image

@@ -297,6 +297,39 @@ namespace Access_Connections
             }
         }
 
+        private void menuItemSoftAPConfig_OnClick(object sender, System.Windows.RoutedEventArgs args)
+        {
+            try
+            {
+                // ConfigSoftAP saves the configuration itself when the user confirms.
+                ConfigSoftAP oConfigSoftAP = new ConfigSoftAP(m_oSoftAPManager);
+                oConfigSoftAP.Owner = m_oMainWindow;
+                oConfigSoftAP.ShowDialog();
+                __UpdateUI(m_oSoftAPManager);
+            }
+            catch (Exception)
+            {
+            }
+        }
+
+        private void menuItemSoftAPBasicInfo_OnClick(object sender, System.Windows.RoutedEventArgs args)
+        {
+            try
+            {
+                SetSoftAPBasicInfo oSetSoftAPBasicInfo = new SetSoftAPBasicInfo(m_oSoftAPManager);
+                oSetSoftAPBasicInfo.Owner = m_oMainWindow;
+                oSetSoftAPBasicInfo.ShowDialog();
+                if (oSetSoftAPBasicInfo.ToSaveChanges)
+                {
+                    m_oSoftAPManager.SaveSoftAPConfig();
+                }
+                __UpdateUI(m_oSoftAPManager);
+            }
+            catch (Exception)
+            {
+            }
+        }
+
         private void textboxSSID_OnLostFocus(object sender, System.Windows.RoutedEventArgs args)
         {
             try
@@ -523,6 +556,7 @@ namespace Access_Connections
                 gvcMACAddress.Header                 = Resource.AccessConnectionsResource.MAC_ADDRESS;
                                
                 menuitemSoftAPSwitch.Header          = Resource.AccessConnectionsResource.START;
+                menuitemSoftAPConfig.Header          = Resource.AccessConnectionsResource.CONFI_GURATION;
                 buttonSoftAPSwitch.Content           = Resource.AccessConnectionsResource.START;
 
                 labelSSIDLabel.Content               = Resource.AccessConnectionsResource.SOFTAP_SSID_LABLE;
