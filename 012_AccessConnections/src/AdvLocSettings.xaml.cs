@@ -23,7 +23,6 @@ namespace Access_Connections
         {
             InitializeComponent();
             m_objMainWindow = objMainWindow;
-            ColumnType.Header = AccessConnectionsResource.CONFIGURATION;
         }
 
         private void Page_Loaded(object sender, RoutedEventArgs e)

@@ -21,6 +21,9 @@ namespace Access_Connections
             InitializeComponent();
             m_objMainWindow = objMainWindow;
             tbTitle.Text = AccessConnectionsResource.WIMAX;
+            // The WLAN and hotspot pages read the connected state from the start, also before
+            // this page is first shown.
+            UpDateConnectionStatus();
         }
 
         private void Page_Loaded(object sender, RoutedEventArgs e)

@@ -44,6 +44,9 @@ namespace Access_Connections
             m_cWANmenu = new WANmenu(m_objMainWindow);
             tbTitle.Text = AccessConnectionsResource.WIRELESS_WAN;
             BtnWideScan.Content = AccessConnectionsResource.WIDE_SCAN;
+            // The hotspot page and the WAN menu read the adapters and the connected state from
+            // the start, also before this page is first shown.
+            UpDateConnectionStatus();
         }
 
         private void Page_Loaded(object sender, RoutedEventArgs e)
