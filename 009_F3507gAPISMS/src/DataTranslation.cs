@@ -170,6 +170,8 @@ namespace F3507gAPI_SMS
             phonebookTypeDictionary = new Dictionary<PhonebookType, string>();
             phonebookTypeDictionary.Add(PhonebookType.SimPhonebook, PhonebookViews.PhonebookView_BookToolStripItem_SimPhonebook);
             phonebookTypeDictionary.Add(PhonebookType.SavedPhonebook, PhonebookViews.PhonebookView_BookToolStripItem_SavedPhonebook);
+            phonebookTypeDictionary.Add(PhonebookType.SIM, PhonebookViews.PhonebookView_BookToolStripItem_SimPhonebook);
+            phonebookTypeDictionary.Add(PhonebookType.Saved, PhonebookViews.PhonebookView_BookToolStripItem_SavedPhonebook);
         }
 
         
@@ -187,6 +189,9 @@ namespace F3507gAPI_SMS
             phonebookStateDictionary.Add(PhonebookDataState.Modifying, Messages.Phonebook_Message_Modifying);
             phonebookStateDictionary.Add(PhonebookDataState.Ready, Messages.Phonebook_Message_Ready);
             phonebookStateDictionary.Add(PhonebookDataState.ReadCompleted, Messages.Phonebook_Message_ReadCompleted);
+            phonebookStateDictionary.Add(PhonebookDataState.Retrieved, Messages.Phonebook_Message_ReadCompleted);
+            phonebookStateDictionary.Add(PhonebookDataState.Saved, Messages.Phonebook_Message_Ready);
+            phonebookStateDictionary.Add(PhonebookDataState.Inactive, Messages.Phonebook_Message_Empty);
         }
 
 
@@ -272,6 +277,20 @@ namespace F3507gAPI_SMS
             phonebookControlTextDictionary.Add(ControlText.Error_SimUpdateFailed, Messages.PhonebookAddNew_Error_SimUpdateFailed);
             phonebookControlTextDictionary.Add(ControlText.Error_NameTooLong, Messages.PhonebookAddNew_Error_NameFieldTooLong);
             phonebookControlTextDictionary.Add(ControlText.Error_CopyNameTooLong, Messages.PhonebookAddNew_Error_EntriesNotCopiedNameFieldTooLong);
+            phonebookControlTextDictionary.Add(ControlText.CopyToSavedPhonebookResponse, PhonebookViews.PhonebookView_MenuItem_CopyToSavedPhonebook);
+            phonebookControlTextDictionary.Add(ControlText.CopyToSimPhonebookResponse, PhonebookViews.PhonebookView_MenuItem_CopyToSimPhonebook);
+            phonebookControlTextDictionary.Add(ControlText.MoveToSavedPhonebookResponse, PhonebookViews.PhonebookView_MenuItem_MoveToSavedPhonebook);
+            phonebookControlTextDictionary.Add(ControlText.MoveToSimPhonebookResponse, PhonebookViews.PhonebookView_MenuItem_MoveToSimPhonebook);
+            phonebookControlTextDictionary.Add(ControlText.InformationCaption, MiscStrings.ApplicationName);
+            phonebookControlTextDictionary.Add(ControlText.ErrorCaption, MiscStrings.ApplicationName);
+            phonebookControlTextDictionary.Add(ControlText.ConfirmDeleteCaption, MiscStrings.MessageBoxCaption_ConfirmAction);
+            phonebookControlTextDictionary.Add(ControlText.MsgTitleInformation, PhonebookViews.PhonebookView_MessageBoxCaption_AddNewPhonebookEntry);
+            phonebookControlTextDictionary.Add(ControlText.MsgTitleErrorInformation, PhonebookViews.PhonebookView_MessageBoxCaption_AddNewPhonebookEntry);
+            phonebookControlTextDictionary.Add(ControlText.NumberAlreadyExists, Messages.Phonebook_Error_AddNewDuplicate);
+            phonebookControlTextDictionary.Add(ControlText.ErrorNameTooLongForType, Messages.PhonebookAddNew_Error_NameFieldTooLong);
+            phonebookControlTextDictionary.Add(ControlText.ErrorPBEntryAdd, Messages.PhonebookAddNew_Error_GeneralError);
+            phonebookControlTextDictionary.Add(ControlText.ErrorEnterData, Messages.Phonebook_Error_NameOrNumberBlank);
+            phonebookControlTextDictionary.Add(ControlText.ErrorPBEntryNumberIllegalChar, Messages.PhonebookAddNew_Error_NumberFormat);
         }
 
         //--------------------------------------------------------------------------------

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
-using Gardetix.MobileComputing.Pcsw.Card;
+using Semc.MobileComputing.Pcsw.Card;
 
 
 namespace F3507gAPI_SMS

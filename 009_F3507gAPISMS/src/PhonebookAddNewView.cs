@@ -1,8 +1,8 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using Gardetix.MobileComputing.Pcsw.Card;
-using Gardetix.MobileComputing.Pcsw.Card.Resources;
+using Semc.MobileComputing.Pcsw.Card;
+using Semc.MobileComputing.Pcsw.Card.Resources;
 using System.IO;
 
 namespace F3507gAPI_SMS
@@ -107,7 +107,7 @@ namespace F3507gAPI_SMS
             PhonebookViewControlText whichTitle)
         {
             // new or modify entry?
-            isModify = (whichTitle == PhonebookViewControlText.MsgModify);
+            isModify = (whichTitle == PhonebookViewControlText.EditEntryType);
             if (isModify)
             {
                 // This replaces the add title that SetLocalizableResources set.

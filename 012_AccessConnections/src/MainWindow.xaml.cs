@@ -95,6 +95,8 @@ namespace Access_Connections
             m_cEditLocationSettings = new EditLocationSettings(this);
             m_cAdvLocSettings = new AdvLocSettings(this);
             m_cBlueToothConnections = new BlueToothConnections(this);
+            m_cViewWwan.UpDateConnectionStatus();
+            m_cViewWiMax.UpDateConnectionStatus();
 
             InitLabels();
             ApplyUiConfig();
@@ -289,13 +291,19 @@ namespace Access_Connections
             return ACM_ADPT_TYPE.ACM_ADPT_TYPE_WIRELESS_LAN;
         }
 
+        /// <summary>
+        /// Connect and Disconnect in My Locations move the UI to the connection tab, where
+        /// ProfilesList goes back to the view it came from.
+        /// </summary>
         private void BtnConnectTo_Click(object sender, RoutedEventArgs e)
         {
+            AcMainTabControl.SelectedItem = ConnectToInternet;
             FrameConnectToInternet.Navigate(new ProfilesList(this, GetShownAdptType(), -1));
         }
 
         private void BtnDisconnect_Click(object sender, RoutedEventArgs e)
         {
+            AcMainTabControl.SelectedItem = ConnectToInternet;
             FrameConnectToInternet.Navigate(new ProfilesList(this, GetShownAdptType(), -2));
         }
 
