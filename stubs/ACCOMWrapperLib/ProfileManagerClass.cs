@@ -284,6 +284,11 @@ namespace ACCOMWrapperLib
             }
         }
 
+        private static bool HasRadio(Adapter adapter)
+        {
+            return adapter.Type == ACM_ADPT_TYPE.ACM_AT_WIRELESS || adapter.Type == ACM_ADPT_TYPE.ACM_AT_WWAN || adapter.Type == ACM_ADPT_TYPE.ACM_AT_WIMAX;
+        }
+
         private bool IsRadioOn(Adapter adapter)
         {
             return m_state.MasterRadioOn && adapter.Radio == ACM_WL_RADIO_STATE.ACM_WRS_ON;
@@ -316,6 +321,8 @@ namespace ACCOMWrapperLib
                     return IsRadioOn(adapter) && FindAccessPoint(location.m_acWlanSettings.m_szSsid) != null;
                 case ACM_ADPT_TYPE.ACM_AT_WWAN:
                     return IsRadioOn(adapter) && adapter.WanActivated && GetSimError(adapter) == 0;
+                case ACM_ADPT_TYPE.ACM_AT_WIMAX:
+                    return IsRadioOn(adapter);
                 case ACM_ADPT_TYPE.ACM_AT_DSL:
                     string strEntry;
                     return adapter.MediaConnected && m_state.PppoeEntryOfLocation.TryGetValue(location.m_szLocationName, out strEntry)
@@ -505,7 +512,7 @@ namespace ACCOMWrapperLib
             {
                 foreach (Adapter adapter in m_state.Adapters)
                 {
-                    if (adapter.Type == ACM_ADPT_TYPE.ACM_AT_WIRELESS || adapter.Type == ACM_ADPT_TYPE.ACM_AT_WWAN)
+                    if (HasRadio(adapter))
                     {
                         DisconnectAdapter(adapter);
                     }

@@ -101,7 +101,21 @@ namespace ACCOMWrapperLib
                 WanSupportType = eMWANAdptSupportType.ACWAN_ADPT_GSM, WanType = eMWANAdptType.ACWAN_ADPT_HSDPA, WanActivated = true,
                 IsPcmcia = false, ServiceProvider = 0, SimMcc = 1, SimMnc = 1, SimPinEnabled = false, SimAttemptsLeft = 3
             });
+            Adapters.Add(new Adapter { PnpId = @"USB\WIMAX_0", Description = "WiMAX Adapter", Type = ACM_ADPT_TYPE.ACM_ADPT_WIMAX, Speed = 100000, MediaConnected = true, IpAddress = "10.0.6.20" });
             Adapters.Add(new Adapter { PnpId = @"NET\PPPOE_0", Description = "PPPoE (DSL) Adapter", Type = ACM_ADPT_TYPE.ACM_ADPT_TYPE_WAN_PPPOE, Speed = 100000, MediaConnected = true, IpAddress = "10.0.5.20" });
+
+            // The service keeps a default location for the mobile broadband adapter.
+            ACMLOCATION wwan = new ACMLOCATION();
+            wwan.m_szLocationName = "Mobile Broadband";
+            wwan.m_szActiveAdptPnpId = @"USB\WWAN_0";
+            ACMADPTSETTINGS wwanSettings = new ACMADPTSETTINGS();
+            wwanSettings.m_eAdptType = ACM_ADPT_TYPE.ACM_AT_WWAN;
+            wwanSettings.m_szPnpId = wwan.m_szActiveAdptPnpId;
+            wwanSettings.m_szAdptDescr = "Mobile Broadband Adapter";
+            wwanSettings.m_dwAdptSpeed = 72000;
+            wwan.m_vAdptSettings = new ACMADPTSETTINGS[] { wwanSettings };
+            wwan.m_bIsDefaultLocation = 1;
+            Locations.Add(wwan);
 
             AccessPoints.Add(NewAp("HomeNet", "02-00-00-00-01-01", 82, 6, ACM_WL_NW_MODE.ACM_WNM_11n, ACM_WL_AP_PRIVACY_TYPE.ACM_WAPLIAP_PRIVACY_WPA2_PSK, ACM_WL_AP_CIPHER_TYPE.ACM_WAPLIAP_CIPHER_TYPE_AES128));
             AccessPoints.Add(NewAp("HomeNet", "02-00-00-00-01-02", 40, 11, ACM_WL_NW_MODE.ACM_WNM_11g, ACM_WL_AP_PRIVACY_TYPE.ACM_WAPLIAP_PRIVACY_WPA2_PSK, ACM_WL_AP_CIPHER_TYPE.ACM_WAPLIAP_CIPHER_TYPE_AES128));
