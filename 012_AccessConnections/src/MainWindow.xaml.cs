@@ -95,8 +95,6 @@ namespace Access_Connections
             m_cEditLocationSettings = new EditLocationSettings(this);
             m_cAdvLocSettings = new AdvLocSettings(this);
             m_cBlueToothConnections = new BlueToothConnections(this);
-            m_cViewWwan.UpDateConnectionStatus();
-            m_cViewWiMax.UpDateConnectionStatus();
 
             InitLabels();
             ApplyUiConfig();
