@@ -1,7 +1,7 @@
 // Stand-in for ProfileManagerClass of ACCOMWrapperLib, the COM interop of the connection-manager
 // service that 012_AccessConnections talks to. Only the calls 012 makes are here; each answers from
-// the service's in-memory state (ServiceState.cs). Failures of the service come back as
-// COMException, as they would through COM interop.
+// the service's in-memory state (ServiceState.cs), one call at a time as the service takes them.
+// Failures of the service come back as COMException, as they would through COM interop.
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
@@ -33,53 +33,71 @@ namespace ACCOMWrapperLib
 
         public Array GetAdptPnpIdList(ACM_ADPT_TYPE eAdptType)
         {
-            List<string> pnpIds = new List<string>();
-            foreach (Adapter adapter in m_state.Adapters)
+            lock (m_state)
             {
-                if (eAdptType == ACM_ADPT_TYPE.ACM_ADPT_ANY || adapter.Type == eAdptType)
+                List<string> pnpIds = new List<string>();
+                foreach (Adapter adapter in m_state.Adapters)
                 {
-                    pnpIds.Add(adapter.PnpId);
+                    if (eAdptType == ACM_ADPT_TYPE.ACM_ADPT_ANY || adapter.Type == eAdptType)
+                    {
+                        pnpIds.Add(adapter.PnpId);
+                    }
                 }
+                return pnpIds.ToArray();
             }
-            return pnpIds.ToArray();
         }
 
         public ACMADAPTERINFO GetAdaptersInfoFromPnpID(string szPnpId)
         {
-            Adapter adapter = FindAdapter(szPnpId);
-            ACMADAPTERINFO info = new ACMADAPTERINFO();
-            info.szPnpID = adapter.PnpId;
-            info.szDescription = adapter.Description;
-            info.dwStatus = adapter.Status;
-            info.dwSpeed = adapter.Speed;
-            return info;
+            lock (m_state)
+            {
+                Adapter adapter = FindAdapter(szPnpId);
+                ACMADAPTERINFO info = new ACMADAPTERINFO();
+                info.szPnpID = adapter.PnpId;
+                info.szDescription = adapter.Description;
+                info.dwStatus = adapter.Status;
+                info.dwSpeed = adapter.Speed;
+                return info;
+            }
         }
 
         public bool GetAdapterMediaConnectionStatus(string szPnpId)
         {
-            return FindAdapter(szPnpId).MediaConnected;
+            lock (m_state)
+            {
+                return FindAdapter(szPnpId).MediaConnected;
+            }
         }
 
         public bool IsAdptPCMCIA(string szPnpId)
         {
-            return FindAdapter(szPnpId).IsPcmcia;
+            lock (m_state)
+            {
+                return FindAdapter(szPnpId).IsPcmcia;
+            }
         }
 
         public void EnableDevice(string szPnpId, bool bEnable)
         {
-            Adapter adapter = FindAdapter(szPnpId);
-            adapter.Status = bEnable ? 0u : 1u;
-            if (!bEnable)
+            lock (m_state)
             {
-                DisconnectAdapter(adapter);
+                Adapter adapter = FindAdapter(szPnpId);
+                adapter.Status = bEnable ? 0u : 1u;
+                if (!bEnable)
+                {
+                    DisconnectAdapter(adapter);
+                }
             }
         }
 
         public uint GetWlChar(string szPnpId, int nCharId)
         {
-            uint dwValue;
-            FindAdapter(szPnpId).Characteristics.TryGetValue(nCharId, out dwValue);
-            return dwValue;
+            lock (m_state)
+            {
+                uint dwValue;
+                FindAdapter(szPnpId).Characteristics.TryGetValue(nCharId, out dwValue);
+                return dwValue;
+            }
         }
 
         /// <summary>
@@ -88,30 +106,33 @@ namespace ACCOMWrapperLib
         /// </summary>
         public ACMCLANSETTINGS GetAdaptersIpAddress(string szPnpIdOrPhBkEntry, bool bIsDialUp)
         {
-            bool bConnected = false;
-            string strAddress;
-            if (bIsDialUp)
+            lock (m_state)
             {
-                strAddress = ServiceState.DialUpIpAddress;
-                foreach (ACMLOCATION location in m_state.Locations)
+                bool bConnected = false;
+                string strAddress;
+                if (bIsDialUp)
                 {
-                    if (m_state.ConnectedLocations.Contains(location.m_szLocationName)
-                        && string.Equals(GetDialledEntry(location), szPnpIdOrPhBkEntry, StringComparison.OrdinalIgnoreCase))
+                    strAddress = ServiceState.DialUpIpAddress;
+                    foreach (ACMLOCATION location in m_state.Locations)
                     {
-                        bConnected = true;
+                        if (m_state.ConnectedLocations.Contains(location.m_szLocationName)
+                            && string.Equals(GetDialledEntry(location), szPnpIdOrPhBkEntry, StringComparison.OrdinalIgnoreCase))
+                        {
+                            bConnected = true;
+                        }
                     }
                 }
+                else
+                {
+                    Adapter adapter = FindAdapter(szPnpIdOrPhBkEntry);
+                    strAddress = adapter.IpAddress;
+                    bConnected = (GetConnectedLocationOn(adapter) != null);
+                }
+                ACMCLANSETTINGS settings = new ACMCLANSETTINGS();
+                settings.m_acmLANSettings.m_bDhcpEnabled = 1;
+                settings.m_acmLANSettings.m_vStaticIp = bConnected ? new string[] { strAddress } : new string[0];
+                return settings;
             }
-            else
-            {
-                Adapter adapter = FindAdapter(szPnpIdOrPhBkEntry);
-                strAddress = adapter.IpAddress;
-                bConnected = (GetConnectedLocationOn(adapter) != null);
-            }
-            ACMCLANSETTINGS settings = new ACMCLANSETTINGS();
-            settings.m_acmLANSettings.m_bDhcpEnabled = 1;
-            settings.m_acmLANSettings.m_vStaticIp = bConnected ? new string[] { strAddress } : new string[0];
-            return settings;
         }
 
         // The phone-book entry a location dials: its PPPoE entry, else its VPN entry.
@@ -189,66 +210,84 @@ namespace ACCOMWrapperLib
         /// </summary>
         public void AddLocation(ref ACMLOCATION pLocation, bool bConnect)
         {
-            if (string.IsNullOrEmpty(pLocation.m_szLocationName))
+            lock (m_state)
             {
-                throw new COMException("A location needs a name", E_INVALIDARG);
-            }
-            ACMADPTSETTINGS[] settings = AdapterSettingsOf(pLocation);
-            if (string.IsNullOrEmpty(pLocation.m_szActiveAdptPnpId) && settings.Length > 0)
-            {
-                pLocation.m_szActiveAdptPnpId = settings[0].m_szPnpId;
-            }
-            ACMLOCATION stored = Copy(pLocation);
-            int nIndex = IndexOfLocation(pLocation.m_szLocationName);
-            if (nIndex < 0)
-            {
-                m_state.Locations.Add(stored);
-            }
-            else
-            {
-                m_state.Locations[nIndex] = stored;
-            }
-            if (bConnect)
-            {
-                ConnectProfile(pLocation.m_szLocationName);
+                if (string.IsNullOrEmpty(pLocation.m_szLocationName))
+                {
+                    throw new COMException("A location needs a name", E_INVALIDARG);
+                }
+                ACMADPTSETTINGS[] settings = AdapterSettingsOf(pLocation);
+                if (string.IsNullOrEmpty(pLocation.m_szActiveAdptPnpId) && settings.Length > 0)
+                {
+                    pLocation.m_szActiveAdptPnpId = settings[0].m_szPnpId;
+                }
+                ACMLOCATION stored = Copy(pLocation);
+                int nIndex = IndexOfLocation(pLocation.m_szLocationName);
+                if (nIndex < 0)
+                {
+                    m_state.Locations.Add(stored);
+                }
+                else
+                {
+                    m_state.Locations[nIndex] = stored;
+                }
+                if (bConnect)
+                {
+                    ConnectProfile(pLocation.m_szLocationName);
+                }
             }
         }
 
         public ACMLOCATION GetLocation(string szLocationName)
         {
-            return Copy(FindLocation(szLocationName));
+            lock (m_state)
+            {
+                return Copy(FindLocation(szLocationName));
+            }
         }
 
         public Array GetNonHiddenLocationList()
         {
-            List<string> names = new List<string>();
-            foreach (ACMLOCATION location in m_state.Locations)
+            lock (m_state)
             {
-                names.Add(location.m_szLocationName);
+                List<string> names = new List<string>();
+                foreach (ACMLOCATION location in m_state.Locations)
+                {
+                    names.Add(location.m_szLocationName);
+                }
+                return names.ToArray();
             }
-            return names.ToArray();
         }
 
         public void DeleteLocation(string szLocationName)
         {
-            ACMLOCATION location = FindLocation(szLocationName);
-            m_state.ConnectedLocations.Remove(location.m_szLocationName);
-            m_state.PppoeEntryOfLocation.Remove(location.m_szLocationName);
-            m_state.Locations.RemoveAt(IndexOfLocation(szLocationName));
-            if (string.Equals(m_state.LastActiveLocation, location.m_szLocationName, StringComparison.OrdinalIgnoreCase))
+            lock (m_state)
             {
-                m_state.LastActiveLocation = "";
+                ACMLOCATION location = FindLocation(szLocationName);
+                m_state.ConnectedLocations.Remove(location.m_szLocationName);
+                m_state.PppoeEntryOfLocation.Remove(location.m_szLocationName);
+                m_state.Locations.RemoveAt(IndexOfLocation(szLocationName));
+                if (string.Equals(m_state.LastActiveLocation, location.m_szLocationName, StringComparison.OrdinalIgnoreCase))
+                {
+                    m_state.LastActiveLocation = "";
+                }
             }
         }
 
         public string GetLastActiveLocation()
         {
-            return m_state.LastActiveLocation;
+            lock (m_state)
+            {
+                return m_state.LastActiveLocation;
+            }
         }
 
         public bool GetProfileStatus(string szLocationName, bool bEndUserRequired)
         {
-            return m_state.ConnectedLocations.Contains(S(szLocationName));
+            lock (m_state)
+            {
+                return m_state.ConnectedLocations.Contains(S(szLocationName));
+            }
         }
 
         // The adapter a location connects through: its active adapter, else its first one.
@@ -339,20 +378,26 @@ namespace ACCOMWrapperLib
         /// </summary>
         public void ConnectProfile(string szLocationName)
         {
-            ACMLOCATION location = FindLocation(szLocationName);
-            Adapter adapter = AdapterOf(location);
-            if (!CanConnect(location, adapter))
+            lock (m_state)
             {
-                return;
+                ACMLOCATION location = FindLocation(szLocationName);
+                Adapter adapter = AdapterOf(location);
+                if (!CanConnect(location, adapter))
+                {
+                    return;
+                }
+                DisconnectAdapter(adapter);
+                m_state.ConnectedLocations.Add(location.m_szLocationName);
+                m_state.LastActiveLocation = location.m_szLocationName;
             }
-            DisconnectAdapter(adapter);
-            m_state.ConnectedLocations.Add(location.m_szLocationName);
-            m_state.LastActiveLocation = location.m_szLocationName;
         }
 
         public void DisconnectProfile(string szLocationName)
         {
-            m_state.ConnectedLocations.Remove(FindLocation(szLocationName).m_szLocationName);
+            lock (m_state)
+            {
+                m_state.ConnectedLocations.Remove(FindLocation(szLocationName).m_szLocationName);
+            }
         }
 
         // A location with one adapter of the given PnP ID, using DHCP.
@@ -377,14 +422,17 @@ namespace ACCOMWrapperLib
         /// </summary>
         public void CreateEthernetProfile(string szLocationName, string szPnpId, bool bPermanent)
         {
-            Adapter adapter = FindAdapter(szPnpId);
-            if (adapter.Type != ACM_ADPT_TYPE.ACM_ADPT_IEEE8023)
+            lock (m_state)
             {
-                throw new COMException(szPnpId + " is not an Ethernet adapter", E_INVALIDARG);
+                Adapter adapter = FindAdapter(szPnpId);
+                if (adapter.Type != ACM_ADPT_TYPE.ACM_ADPT_IEEE8023)
+                {
+                    throw new COMException(szPnpId + " is not an Ethernet adapter", E_INVALIDARG);
+                }
+                ACMLOCATION location = NewLocation(szLocationName, adapter);
+                location.m_bIsTempProfile = (short)(bPermanent ? 0 : 1);
+                AddLocation(ref location, false);
             }
-            ACMLOCATION location = NewLocation(szLocationName, adapter);
-            location.m_bIsTempProfile = (short)(bPermanent ? 0 : 1);
-            AddLocation(ref location, false);
         }
 
         /// <summary>
@@ -393,18 +441,21 @@ namespace ACCOMWrapperLib
         /// </summary>
         public void CreatePPPOEProfile(string szLocationName, string szPnpId, string szPhoneBookName, string szISPName)
         {
-            Adapter adapter = FindAdapter(szPnpId);
-            if (adapter.Type != ACM_ADPT_TYPE.ACM_ADPT_TYPE_WAN_PPPOE || string.IsNullOrEmpty(szPhoneBookName))
+            lock (m_state)
             {
-                throw new COMException("No PPPoE adapter " + szPnpId + " or no phone-book entry", E_INVALIDARG);
+                Adapter adapter = FindAdapter(szPnpId);
+                if (adapter.Type != ACM_ADPT_TYPE.ACM_ADPT_TYPE_WAN_PPPOE || string.IsNullOrEmpty(szPhoneBookName))
+                {
+                    throw new COMException("No PPPoE adapter " + szPnpId + " or no phone-book entry", E_INVALIDARG);
+                }
+                if (!m_state.PhoneBook.Exists(e => string.Equals(e.Name, szPhoneBookName, StringComparison.OrdinalIgnoreCase)))
+                {
+                    m_state.PhoneBook.Add(new PhoneBookEntry { Name = szPhoneBookName, IspName = S(szISPName) });
+                }
+                ACMLOCATION location = NewLocation(szLocationName, adapter);
+                AddLocation(ref location, false);
+                m_state.PppoeEntryOfLocation[szLocationName] = szPhoneBookName;
             }
-            if (!m_state.PhoneBook.Exists(e => string.Equals(e.Name, szPhoneBookName, StringComparison.OrdinalIgnoreCase)))
-            {
-                m_state.PhoneBook.Add(new PhoneBookEntry { Name = szPhoneBookName, IspName = S(szISPName) });
-            }
-            ACMLOCATION location = NewLocation(szLocationName, adapter);
-            AddLocation(ref location, false);
-            m_state.PppoeEntryOfLocation[szLocationName] = szPhoneBookName;
         }
 
         #endregion
@@ -416,33 +467,36 @@ namespace ACCOMWrapperLib
         /// </summary>
         public void AddModifyPPPOEEntry(string szOldEntryName, string szEntryName, string szISPName, bool bSaveCredentials, string szUserName, string szPassword, bool bSavePassword)
         {
-            if (string.IsNullOrEmpty(szEntryName))
+            lock (m_state)
             {
-                throw new COMException("A phone-book entry needs a name", E_INVALIDARG);
-            }
-            string strFind = string.IsNullOrEmpty(szOldEntryName) ? szEntryName : szOldEntryName;
-            PhoneBookEntry entry = m_state.PhoneBook.Find(e => string.Equals(e.Name, strFind, StringComparison.OrdinalIgnoreCase));
-            if (entry == null)
-            {
-                entry = new PhoneBookEntry();
-                m_state.PhoneBook.Add(entry);
-            }
-            else if (!string.Equals(entry.Name, szEntryName, StringComparison.OrdinalIgnoreCase))
-            {
-                foreach (string strLocation in new List<string>(m_state.PppoeEntryOfLocation.Keys))
+                if (string.IsNullOrEmpty(szEntryName))
                 {
-                    if (string.Equals(m_state.PppoeEntryOfLocation[strLocation], entry.Name, StringComparison.OrdinalIgnoreCase))
+                    throw new COMException("A phone-book entry needs a name", E_INVALIDARG);
+                }
+                string strFind = string.IsNullOrEmpty(szOldEntryName) ? szEntryName : szOldEntryName;
+                PhoneBookEntry entry = m_state.PhoneBook.Find(e => string.Equals(e.Name, strFind, StringComparison.OrdinalIgnoreCase));
+                if (entry == null)
+                {
+                    entry = new PhoneBookEntry();
+                    m_state.PhoneBook.Add(entry);
+                }
+                else if (!string.Equals(entry.Name, szEntryName, StringComparison.OrdinalIgnoreCase))
+                {
+                    foreach (string strLocation in new List<string>(m_state.PppoeEntryOfLocation.Keys))
                     {
-                        m_state.PppoeEntryOfLocation[strLocation] = szEntryName;
+                        if (string.Equals(m_state.PppoeEntryOfLocation[strLocation], entry.Name, StringComparison.OrdinalIgnoreCase))
+                        {
+                            m_state.PppoeEntryOfLocation[strLocation] = szEntryName;
+                        }
                     }
                 }
+                entry.Name = szEntryName;
+                entry.IspName = S(szISPName);
+                entry.SaveCredentials = bSaveCredentials;
+                entry.UserName = bSaveCredentials ? S(szUserName) : "";
+                entry.Password = (bSaveCredentials && bSavePassword) ? S(szPassword) : "";
+                entry.SavePassword = bSavePassword;
             }
-            entry.Name = szEntryName;
-            entry.IspName = S(szISPName);
-            entry.SaveCredentials = bSaveCredentials;
-            entry.UserName = bSaveCredentials ? S(szUserName) : "";
-            entry.Password = (bSaveCredentials && bSavePassword) ? S(szPassword) : "";
-            entry.SavePassword = bSavePassword;
         }
 
         /// <summary>
@@ -450,16 +504,19 @@ namespace ACCOMWrapperLib
         /// </summary>
         public Array GetPPPOEPhoneBookEntries(string szPnpId)
         {
-            if (FindAdapter(szPnpId).Type != ACM_ADPT_TYPE.ACM_ADPT_TYPE_WAN_PPPOE)
+            lock (m_state)
             {
-                return null;
+                if (FindAdapter(szPnpId).Type != ACM_ADPT_TYPE.ACM_ADPT_TYPE_WAN_PPPOE)
+                {
+                    return null;
+                }
+                List<PPPOE_PHONEBOOK_ENTRY> entries = new List<PPPOE_PHONEBOOK_ENTRY>();
+                foreach (PhoneBookEntry entry in m_state.PhoneBook)
+                {
+                    entries.Add(new PPPOE_PHONEBOOK_ENTRY { sPhoneBookName = entry.Name, sISPName = entry.IspName });
+                }
+                return entries.ToArray();
             }
-            List<PPPOE_PHONEBOOK_ENTRY> entries = new List<PPPOE_PHONEBOOK_ENTRY>();
-            foreach (PhoneBookEntry entry in m_state.PhoneBook)
-            {
-                entries.Add(new PPPOE_PHONEBOOK_ENTRY { sPhoneBookName = entry.Name, sISPName = entry.IspName });
-            }
-            return entries.ToArray();
         }
 
         #endregion
@@ -468,7 +525,10 @@ namespace ACCOMWrapperLib
 
         public ACM_WL_RADIO_STATE GetRadioStatus(string szPnpId)
         {
-            return IsRadioOn(FindAdapter(szPnpId)) ? ACM_WL_RADIO_STATE.ACM_WRS_ON : 0;
+            lock (m_state)
+            {
+                return IsRadioOn(FindAdapter(szPnpId)) ? ACM_WL_RADIO_STATE.ACM_WRS_ON : 0;
+            }
         }
 
         /// <summary>
@@ -477,28 +537,37 @@ namespace ACCOMWrapperLib
         /// </summary>
         public void SetRadioStatus(string szPnpId, ACM_WL_RADIO_STATE eState, bool bNotify, bool bPersist)
         {
-            Adapter adapter = FindAdapter(szPnpId);
-            adapter.Radio = eState;
-            if (!IsRadioOn(adapter))
+            lock (m_state)
             {
-                DisconnectAdapter(adapter);
-                if (string.Equals(m_state.SoftAPAdapter, adapter.PnpId, StringComparison.OrdinalIgnoreCase))
+                Adapter adapter = FindAdapter(szPnpId);
+                adapter.Radio = eState;
+                if (!IsRadioOn(adapter))
                 {
-                    StopSoftAP();
+                    DisconnectAdapter(adapter);
+                    if (string.Equals(m_state.SoftAPAdapter, adapter.PnpId, StringComparison.OrdinalIgnoreCase))
+                    {
+                        StopSoftAP();
+                    }
                 }
             }
         }
 
         public int IsRadioDisabledByBIOSOrHWSwitch(string szPnpId)
         {
-            FindAdapter(szPnpId);
-            return m_state.MasterRadioOn ? RADIOOFF_CAUSE_NONE : RADIOOFF_CAUSE_BIOS;
+            lock (m_state)
+            {
+                FindAdapter(szPnpId);
+                return m_state.MasterRadioOn ? RADIOOFF_CAUSE_NONE : RADIOOFF_CAUSE_BIOS;
+            }
         }
 
         public int GetSoftwareControlledMasterRadioStateFromBIOS(out bool bMasterOn)
         {
-            bMasterOn = m_state.MasterRadioOn;
-            return 0;
+            lock (m_state)
+            {
+                bMasterOn = m_state.MasterRadioOn;
+                return 0;
+            }
         }
 
         /// <summary>
@@ -507,17 +576,20 @@ namespace ACCOMWrapperLib
         /// </summary>
         public void SetSoftwareControlledMasterRadioStateInBIOS(bool bMasterOn)
         {
-            m_state.MasterRadioOn = bMasterOn;
-            if (!bMasterOn)
+            lock (m_state)
             {
-                foreach (Adapter adapter in m_state.Adapters)
+                m_state.MasterRadioOn = bMasterOn;
+                if (!bMasterOn)
                 {
-                    if (HasRadio(adapter))
+                    foreach (Adapter adapter in m_state.Adapters)
                     {
-                        DisconnectAdapter(adapter);
+                        if (HasRadio(adapter))
+                        {
+                            DisconnectAdapter(adapter);
+                        }
                     }
+                    StopSoftAP();
                 }
-                StopSoftAP();
             }
         }
 
@@ -527,12 +599,15 @@ namespace ACCOMWrapperLib
         /// </summary>
         public Array GetScannedApList(string szPnpId)
         {
-            Adapter adapter = FindAdapter(szPnpId);
-            if (adapter.Type != ACM_ADPT_TYPE.ACM_AT_WIRELESS || adapter.Status != 0 || !IsRadioOn(adapter))
+            lock (m_state)
             {
-                return new ACM_WL_AP_DATA[0];
+                Adapter adapter = FindAdapter(szPnpId);
+                if (adapter.Type != ACM_ADPT_TYPE.ACM_AT_WIRELESS || adapter.Status != 0 || !IsRadioOn(adapter))
+                {
+                    return new ACM_WL_AP_DATA[0];
+                }
+                return m_state.AccessPoints.ToArray();
             }
-            return m_state.AccessPoints.ToArray();
         }
 
         /// <summary>
@@ -541,39 +616,42 @@ namespace ACCOMWrapperLib
         /// </summary>
         public ACM_WL_CONNECTION_STATUS GetWlConnectionStatus(string szPnpId, bool bRefresh)
         {
-            ACM_WL_CONNECTION_STATUS status = new ACM_WL_CONNECTION_STATUS();
-            status.szSsid = "";
-            status.szMacAddress = "";
-            string strLocation = GetConnectedLocationOn(FindAdapter(szPnpId));
-            if (strLocation == null)
+            lock (m_state)
             {
+                ACM_WL_CONNECTION_STATUS status = new ACM_WL_CONNECTION_STATUS();
+                status.szSsid = "";
+                status.szMacAddress = "";
+                string strLocation = GetConnectedLocationOn(FindAdapter(szPnpId));
+                if (strLocation == null)
+                {
+                    return status;
+                }
+                ACM_WL_AP_DATA? ap = FindAccessPoint(FindLocation(strLocation).m_acWlanSettings.m_szSsid);
+                if (ap == null)
+                {
+                    return status;
+                }
+                status.eAssocStatus = ACM_WL_ASSOC_STATUS.ACM_WLCS_ASSOCIATED;
+                status.szSsid = ap.Value.szSsid;
+                status.szMacAddress = ap.Value.szMacAddress;
+                status.dwSignalStrength = ap.Value.dwSignalStrength;
+                status.eNwMode = ap.Value.eNwMode;
+                switch (ap.Value.eNwMode)
+                {
+                    case ACM_WL_NW_MODE.ACM_WNM_11b:
+                        status.dwDataRate = 110000;
+                        break;
+                    case ACM_WL_NW_MODE.ACM_WNM_11n:
+                        status.dwDataRate = 1300000;
+                        break;
+                    case ACM_WL_NW_MODE.ACM_WNM_UNKNOWN:
+                        break;
+                    default:
+                        status.dwDataRate = 540000;
+                        break;
+                }
                 return status;
             }
-            ACM_WL_AP_DATA? ap = FindAccessPoint(FindLocation(strLocation).m_acWlanSettings.m_szSsid);
-            if (ap == null)
-            {
-                return status;
-            }
-            status.eAssocStatus = ACM_WL_ASSOC_STATUS.ACM_WLCS_ASSOCIATED;
-            status.szSsid = ap.Value.szSsid;
-            status.szMacAddress = ap.Value.szMacAddress;
-            status.dwSignalStrength = ap.Value.dwSignalStrength;
-            status.eNwMode = ap.Value.eNwMode;
-            switch (ap.Value.eNwMode)
-            {
-                case ACM_WL_NW_MODE.ACM_WNM_11b:
-                    status.dwDataRate = 110000;
-                    break;
-                case ACM_WL_NW_MODE.ACM_WNM_11n:
-                    status.dwDataRate = 1300000;
-                    break;
-                case ACM_WL_NW_MODE.ACM_WNM_UNKNOWN:
-                    break;
-                default:
-                    status.dwDataRate = 540000;
-                    break;
-            }
-            return status;
         }
 
         // The wireless locations of the adapter: those whose adapter list holds it and that carry
@@ -601,13 +679,16 @@ namespace ACCOMWrapperLib
 
         public Array GetWirelesslanProfileList(string szPnpId)
         {
-            FindAdapter(szPnpId);
-            List<string> names = new List<string>();
-            foreach (ACMLOCATION location in WirelessLocationsOf(szPnpId))
+            lock (m_state)
             {
-                names.Add(location.m_szLocationName);
+                FindAdapter(szPnpId);
+                List<string> names = new List<string>();
+                foreach (ACMLOCATION location in WirelessLocationsOf(szPnpId))
+                {
+                    names.Add(location.m_szLocationName);
+                }
+                return names.ToArray();
             }
-            return names.ToArray();
         }
 
         /// <summary>
@@ -616,41 +697,44 @@ namespace ACCOMWrapperLib
         /// </summary>
         public string GetNativeProfileContent(string szPnpId, string szProfileName)
         {
-            FindAdapter(szPnpId);
-            ACMLOCATION location = WirelessLocationsOf(szPnpId).Find(l => string.Equals(l.m_szLocationName, szProfileName, StringComparison.OrdinalIgnoreCase));
-            if (location.m_szLocationName == null)
+            lock (m_state)
             {
-                return "";
+                FindAdapter(szPnpId);
+                ACMLOCATION location = WirelessLocationsOf(szPnpId).Find(l => string.Equals(l.m_szLocationName, szProfileName, StringComparison.OrdinalIgnoreCase));
+                if (location.m_szLocationName == null)
+                {
+                    return "";
+                }
+                ACMWLANSETTINGS wlan = location.m_acWlanSettings;
+                string strAuth;
+                switch (wlan.m_eAuthMode)
+                {
+                    case ACM_WL_AUTH_MODE.ACM_AM_SHARED: strAuth = "shared"; break;
+                    case ACM_WL_AUTH_MODE.ACM_AM_WPA: strAuth = "WPA"; break;
+                    case ACM_WL_AUTH_MODE.ACM_AM_WPA_PSK: strAuth = "WPAPSK"; break;
+                    case ACM_WL_AUTH_MODE.ACM_AM_WPA2: strAuth = "WPA2"; break;
+                    case ACM_WL_AUTH_MODE.ACM_AM_WPA2_PSK: strAuth = "WPA2PSK"; break;
+                    default: strAuth = "open"; break;
+                }
+                string strEncryption;
+                switch (wlan.m_eEncryAlg)
+                {
+                    case ACM_WL_ENCRY_ALG.ACM_WEA_WEP:
+                    case ACM_WL_ENCRY_ALG.ACM_WEA_WEP104: strEncryption = "WEP"; break;
+                    case ACM_WL_ENCRY_ALG.ACM_WEA_TKIP: strEncryption = "TKIP"; break;
+                    case ACM_WL_ENCRY_ALG.ACM_WEA_AES128: strEncryption = "AES"; break;
+                    default: strEncryption = "none"; break;
+                }
+                XNamespace ns = "http://www.microsoft.com/networking/WLAN/profile/v1";
+                XElement profile = new XElement(ns + "WLANProfile",
+                    new XElement(ns + "name", location.m_szLocationName),
+                    new XElement(ns + "SSIDConfig", new XElement(ns + "SSID", new XElement(ns + "name", wlan.m_szSsid))),
+                    new XElement(ns + "connectionType", (wlan.m_eNwType == ACM_WL_NW_TYPE.ACM_WNT_ADHOC) ? "IBSS" : "ESS"),
+                    new XElement(ns + "MSM", new XElement(ns + "security", new XElement(ns + "authEncryption",
+                        new XElement(ns + "authentication", strAuth),
+                        new XElement(ns + "encryption", strEncryption)))));
+                return profile.ToString();
             }
-            ACMWLANSETTINGS wlan = location.m_acWlanSettings;
-            string strAuth;
-            switch (wlan.m_eAuthMode)
-            {
-                case ACM_WL_AUTH_MODE.ACM_AM_SHARED: strAuth = "shared"; break;
-                case ACM_WL_AUTH_MODE.ACM_AM_WPA: strAuth = "WPA"; break;
-                case ACM_WL_AUTH_MODE.ACM_AM_WPA_PSK: strAuth = "WPAPSK"; break;
-                case ACM_WL_AUTH_MODE.ACM_AM_WPA2: strAuth = "WPA2"; break;
-                case ACM_WL_AUTH_MODE.ACM_AM_WPA2_PSK: strAuth = "WPA2PSK"; break;
-                default: strAuth = "open"; break;
-            }
-            string strEncryption;
-            switch (wlan.m_eEncryAlg)
-            {
-                case ACM_WL_ENCRY_ALG.ACM_WEA_WEP:
-                case ACM_WL_ENCRY_ALG.ACM_WEA_WEP104: strEncryption = "WEP"; break;
-                case ACM_WL_ENCRY_ALG.ACM_WEA_TKIP: strEncryption = "TKIP"; break;
-                case ACM_WL_ENCRY_ALG.ACM_WEA_AES128: strEncryption = "AES"; break;
-                default: strEncryption = "none"; break;
-            }
-            XNamespace ns = "http://www.microsoft.com/networking/WLAN/profile/v1";
-            XElement profile = new XElement(ns + "WLANProfile",
-                new XElement(ns + "name", location.m_szLocationName),
-                new XElement(ns + "SSIDConfig", new XElement(ns + "SSID", new XElement(ns + "name", wlan.m_szSsid))),
-                new XElement(ns + "connectionType", (wlan.m_eNwType == ACM_WL_NW_TYPE.ACM_WNT_ADHOC) ? "IBSS" : "ESS"),
-                new XElement(ns + "MSM", new XElement(ns + "security", new XElement(ns + "authEncryption",
-                    new XElement(ns + "authentication", strAuth),
-                    new XElement(ns + "encryption", strEncryption)))));
-            return profile.ToString();
         }
 
         #endregion
@@ -659,16 +743,22 @@ namespace ACCOMWrapperLib
 
         public bool GetSoftAPConfigData(out ACMSOFTAPSETTINGS sSettings)
         {
-            sSettings = m_state.SoftAPSettings;
-            return true;
+            lock (m_state)
+            {
+                sSettings = m_state.SoftAPSettings;
+                return true;
+            }
         }
 
         public bool SetSoftAPConfigData(ACMSOFTAPSETTINGS sSettings)
         {
-            sSettings.m_szSsid = S(sSettings.m_szSsid);
-            sSettings.m_szWpaPskKey = S(sSettings.m_szWpaPskKey);
-            m_state.SoftAPSettings = sSettings;
-            return true;
+            lock (m_state)
+            {
+                sSettings.m_szSsid = S(sSettings.m_szSsid);
+                sSettings.m_szWpaPskKey = S(sSettings.m_szWpaPskKey);
+                m_state.SoftAPSettings = sSettings;
+                return true;
+            }
         }
 
         /// <summary>
@@ -678,27 +768,30 @@ namespace ACCOMWrapperLib
         /// </summary>
         public bool EnableSoftAP(string szPnpId, ACMSOFTAPSETTINGS sSettings)
         {
-            Adapter adapter = m_state.Adapters.Find(a => string.Equals(a.PnpId, szPnpId, StringComparison.OrdinalIgnoreCase));
-            if (adapter == null || adapter.Type != ACM_ADPT_TYPE.ACM_AT_WIRELESS || adapter.Status != 0 || !IsRadioOn(adapter)
-                || string.IsNullOrEmpty(sSettings.m_szSsid) || sSettings.m_szWpaPskKey == null
-                || sSettings.m_szWpaPskKey.Length < 8 || sSettings.m_szWpaPskKey.Length > 63)
+            lock (m_state)
             {
-                return false;
-            }
-            sSettings.m_dwShowTextMode = m_state.SoftAPSettings.m_dwShowTextMode;
-            m_state.SoftAPSettings = sSettings;
-            m_state.SoftAPAdapter = adapter.PnpId;
-            m_state.SoftAPPeers.Clear();
-            for (int i = 0; i < m_state.NearbyDevices.Count; i++)
-            {
-                m_state.SoftAPPeers.Add(new SoftAPPeer
+                Adapter adapter = m_state.Adapters.Find(a => string.Equals(a.PnpId, szPnpId, StringComparison.OrdinalIgnoreCase));
+                if (adapter == null || adapter.Type != ACM_ADPT_TYPE.ACM_AT_WIRELESS || adapter.Status != 0 || !IsRadioOn(adapter)
+                    || string.IsNullOrEmpty(sSettings.m_szSsid) || sSettings.m_szWpaPskKey == null
+                    || sSettings.m_szWpaPskKey.Length < 8 || sSettings.m_szWpaPskKey.Length > 63)
                 {
-                    ComputerName = m_state.NearbyDevices[i].Key,
-                    MacAddress = m_state.NearbyDevices[i].Value,
-                    IpAddress = "192.168.137." + (2 + i)
-                });
+                    return false;
+                }
+                sSettings.m_dwShowTextMode = m_state.SoftAPSettings.m_dwShowTextMode;
+                m_state.SoftAPSettings = sSettings;
+                m_state.SoftAPAdapter = adapter.PnpId;
+                m_state.SoftAPPeers.Clear();
+                for (int i = 0; i < m_state.NearbyDevices.Count; i++)
+                {
+                    m_state.SoftAPPeers.Add(new SoftAPPeer
+                    {
+                        ComputerName = m_state.NearbyDevices[i].Key,
+                        MacAddress = m_state.NearbyDevices[i].Value,
+                        IpAddress = "192.168.137." + (2 + i)
+                    });
+                }
+                return true;
             }
-            return true;
         }
 
         private void StopSoftAP()
@@ -709,12 +802,15 @@ namespace ACCOMWrapperLib
 
         public bool DisableSoftAP(string szPnpId)
         {
-            if (!IsSoftAPOn(szPnpId))
+            lock (m_state)
             {
-                return false;
+                if (!IsSoftAPOn(szPnpId))
+                {
+                    return false;
+                }
+                StopSoftAP();
+                return true;
             }
-            StopSoftAP();
-            return true;
         }
 
         private bool IsSoftAPOn(string szPnpId)
@@ -724,7 +820,10 @@ namespace ACCOMWrapperLib
 
         public void GetSoftAPconnectionStatus(string szPnpId, out ACMSOFTAPCONNSTATUS eStatus)
         {
-            eStatus = IsSoftAPOn(szPnpId) ? ACMSOFTAPCONNSTATUS.eACM_SOFTAPCONN_CONNECTED : 0;
+            lock (m_state)
+            {
+                eStatus = IsSoftAPOn(szPnpId) ? ACMSOFTAPCONNSTATUS.eACM_SOFTAPCONN_CONNECTED : 0;
+            }
         }
 
         /// <summary>
@@ -732,28 +831,34 @@ namespace ACCOMWrapperLib
         /// </summary>
         public void GetPeerInfomation(string szPnpId, out Array vPeers)
         {
-            List<ACMSOFTAPPEERINFO> peers = new List<ACMSOFTAPPEERINFO>();
-            if (IsSoftAPOn(szPnpId))
+            lock (m_state)
             {
-                foreach (SoftAPPeer peer in m_state.SoftAPPeers)
+                List<ACMSOFTAPPEERINFO> peers = new List<ACMSOFTAPPEERINFO>();
+                if (IsSoftAPOn(szPnpId))
                 {
-                    ACMSOFTAPPEERINFO info = new ACMSOFTAPPEERINFO();
-                    info.m_szComputerName = peer.ComputerName;
-                    info.m_szMACAddress = peer.MacAddress;
-                    info.m_szIPAddress = peer.IpAddress;
-                    peers.Add(info);
+                    foreach (SoftAPPeer peer in m_state.SoftAPPeers)
+                    {
+                        ACMSOFTAPPEERINFO info = new ACMSOFTAPPEERINFO();
+                        info.m_szComputerName = peer.ComputerName;
+                        info.m_szMACAddress = peer.MacAddress;
+                        info.m_szIPAddress = peer.IpAddress;
+                        peers.Add(info);
+                    }
                 }
+                vPeers = peers.ToArray();
             }
-            vPeers = peers.ToArray();
         }
 
         public bool DisconnectPeerSystem(string szPnpId, string szIPAddress)
         {
-            if (!IsSoftAPOn(szPnpId))
+            lock (m_state)
             {
-                return false;
+                if (!IsSoftAPOn(szPnpId))
+                {
+                    return false;
+                }
+                return m_state.SoftAPPeers.RemoveAll(p => p.IpAddress == szIPAddress) > 0;
             }
-            return m_state.SoftAPPeers.RemoveAll(p => p.IpAddress == szIPAddress) > 0;
         }
 
         #endregion
@@ -772,17 +877,26 @@ namespace ACCOMWrapperLib
 
         public eMWANAdptSupportType GetWanAdapterSupportType(string szPnpId)
         {
-            return FindAdapter(szPnpId).WanSupportType;
+            lock (m_state)
+            {
+                return FindAdapter(szPnpId).WanSupportType;
+            }
         }
 
         public eMWANAdptType GetWanAdapterType(string szPnpId)
         {
-            return FindAdapter(szPnpId).WanType;
+            lock (m_state)
+            {
+                return FindAdapter(szPnpId).WanType;
+            }
         }
 
         public bool GetWanActivationState(string szPnpId)
         {
-            return FindAdapter(szPnpId).WanActivated;
+            lock (m_state)
+            {
+                return FindAdapter(szPnpId).WanActivated;
+            }
         }
 
         /// <summary>
@@ -791,51 +905,66 @@ namespace ACCOMWrapperLib
         /// </summary>
         public void GetWanAdapterCurrentConnectionMode(string szPnpId, out ACM_WAN_CONNECTION_MODE eMode)
         {
-            Adapter adapter = FindAdapter(szPnpId);
-            eMode = ACM_WAN_CONNECTION_MODE.ACM_WAN_CONNECTION_MODE_NONE;
-            if (GetConnectedLocationOn(adapter) != null)
+            lock (m_state)
             {
-                switch (adapter.WanSupportType)
+                Adapter adapter = FindAdapter(szPnpId);
+                eMode = ACM_WAN_CONNECTION_MODE.ACM_WAN_CONNECTION_MODE_NONE;
+                if (GetConnectedLocationOn(adapter) != null)
                 {
-                    case eMWANAdptSupportType.ACWAN_ADPT_GSM:
-                    case eMWANAdptSupportType.ACWAN_ADPT_GSM_VENTANA:
-                        eMode = ACM_WAN_CONNECTION_MODE.ACM_WAN_CONNECTION_MODE_GSM_ACTIVE;
-                        break;
-                    case eMWANAdptSupportType.ACWAN_ADPT_CDMA:
-                    case eMWANAdptSupportType.ACWAN_ADPT_CDMA_VENTANA:
-                        eMode = ACM_WAN_CONNECTION_MODE.ACM_WAN_CONNECTION_MODE_CDMA_ACTIVE;
-                        break;
+                    switch (adapter.WanSupportType)
+                    {
+                        case eMWANAdptSupportType.ACWAN_ADPT_GSM:
+                        case eMWANAdptSupportType.ACWAN_ADPT_GSM_VENTANA:
+                            eMode = ACM_WAN_CONNECTION_MODE.ACM_WAN_CONNECTION_MODE_GSM_ACTIVE;
+                            break;
+                        case eMWANAdptSupportType.ACWAN_ADPT_CDMA:
+                        case eMWANAdptSupportType.ACWAN_ADPT_CDMA_VENTANA:
+                            eMode = ACM_WAN_CONNECTION_MODE.ACM_WAN_CONNECTION_MODE_CDMA_ACTIVE;
+                            break;
+                    }
                 }
             }
         }
 
         public int GetSIMLockStatus(string szPnpId, out bool bPINEnabled, out ACM_WAN_SIM_REQ_OPERATION eLastOperation, out uint dwAttemptsLeft)
         {
-            Adapter adapter = FindAdapter(szPnpId);
-            bPINEnabled = adapter.SimPinEnabled;
-            eLastOperation = ACM_WAN_SIM_REQ_OPERATION.ACM_WAN_SIM_OP_UNKNOWN;
-            dwAttemptsLeft = adapter.SimAttemptsLeft;
-            return GetSimError(adapter);
+            lock (m_state)
+            {
+                Adapter adapter = FindAdapter(szPnpId);
+                bPINEnabled = adapter.SimPinEnabled;
+                eLastOperation = ACM_WAN_SIM_REQ_OPERATION.ACM_WAN_SIM_OP_UNKNOWN;
+                dwAttemptsLeft = adapter.SimAttemptsLeft;
+                return GetSimError(adapter);
+            }
         }
 
         public bool IsSMSWindowSupported(string szPnpId)
         {
-            eMWANAdptSupportType eType = FindAdapter(szPnpId).WanSupportType;
-            return eType == eMWANAdptSupportType.ACWAN_ADPT_GSM || eType == eMWANAdptSupportType.ACWAN_ADPT_GSM_VENTANA;
+            lock (m_state)
+            {
+                eMWANAdptSupportType eType = FindAdapter(szPnpId).WanSupportType;
+                return eType == eMWANAdptSupportType.ACWAN_ADPT_GSM || eType == eMWANAdptSupportType.ACWAN_ADPT_GSM_VENTANA;
+            }
         }
 
         public ACM_WAN_ADAPTER_INFORMATION GetWanAdpterInformation(string szPnpId)
         {
-            ACM_WAN_ADAPTER_INFORMATION info = new ACM_WAN_ADAPTER_INFORMATION();
-            info.dwServiceProvider = FindAdapter(szPnpId).ServiceProvider;
-            return info;
+            lock (m_state)
+            {
+                ACM_WAN_ADAPTER_INFORMATION info = new ACM_WAN_ADAPTER_INFORMATION();
+                info.dwServiceProvider = FindAdapter(szPnpId).ServiceProvider;
+                return info;
+            }
         }
 
         public void GetMCCMNCValuesForSIM(string szPnpId, out uint dwMCC, out uint dwMNC)
         {
-            Adapter adapter = FindAdapter(szPnpId);
-            dwMCC = adapter.SimMcc;
-            dwMNC = adapter.SimMnc;
+            lock (m_state)
+            {
+                Adapter adapter = FindAdapter(szPnpId);
+                dwMCC = adapter.SimMcc;
+                dwMNC = adapter.SimMnc;
+            }
         }
 
         /// <summary>
@@ -844,14 +973,17 @@ namespace ACCOMWrapperLib
         /// </summary>
         public string WanGetDataForOp(string szPnpId, eOwnWanGetDataType eOperation, int nMCC, int nMNC)
         {
-            FindAdapter(szPnpId);
-            string strUrl;
-            if (eOperation != eOwnWanGetDataType.ACWAN_OPERATION_GET_CARRIER_INFO_SP_URL
-                || !m_state.CarrierUrls.TryGetValue(new KeyValuePair<uint, uint>((uint)nMCC, (uint)nMNC), out strUrl))
+            lock (m_state)
             {
-                return "";
+                FindAdapter(szPnpId);
+                string strUrl;
+                if (eOperation != eOwnWanGetDataType.ACWAN_OPERATION_GET_CARRIER_INFO_SP_URL
+                    || !m_state.CarrierUrls.TryGetValue(new KeyValuePair<uint, uint>((uint)nMCC, (uint)nMNC), out strUrl))
+                {
+                    return "";
+                }
+                return strUrl;
             }
-            return strUrl;
         }
 
         #endregion
@@ -863,37 +995,55 @@ namespace ACCOMWrapperLib
         /// </summary>
         public void ReadCCPSettings(out uint dwCCPFlags, out uint dwPCPFlags, out uint dwUserType)
         {
-            dwCCPFlags = m_state.CCPFlags;
-            dwPCPFlags = m_state.PCPFlags;
-            dwUserType = m_state.UserType;
+            lock (m_state)
+            {
+                dwCCPFlags = m_state.CCPFlags;
+                dwPCPFlags = m_state.PCPFlags;
+                dwUserType = m_state.UserType;
+            }
         }
 
         public void NotifyOptionChanged(eMOptionFlag eFlag, uint dwOldValue, uint dwNewValue)
         {
-            m_state.Options[eFlag] = dwNewValue;
+            lock (m_state)
+            {
+                m_state.Options[eFlag] = dwNewValue;
+            }
         }
 
         public bool Is64BitWindows()
         {
-            return Environment.Is64BitOperatingSystem;
+            lock (m_state)
+            {
+                return Environment.Is64BitOperatingSystem;
+            }
         }
 
         // No such program is installed where the stand-in runs.
         public bool Getx64IntelWiMAXDemoInstallPath(out string szInstallPath)
         {
-            szInstallPath = "";
-            return false;
+            lock (m_state)
+            {
+                szInstallPath = "";
+                return false;
+            }
         }
 
         public bool Getx64IntelWiFiPanInstallPath(out string szInstallPath)
         {
-            szInstallPath = "";
-            return false;
+            lock (m_state)
+            {
+                szInstallPath = "";
+                return false;
+            }
         }
 
         public void DoRegOperation(ref ACM_REG_OP_DATA pRegData)
         {
-            ApplyRegOperation(pRegData, false);
+            lock (m_state)
+            {
+                ApplyRegOperation(pRegData, false);
+            }
         }
 
         /// <summary>
@@ -902,7 +1052,10 @@ namespace ACCOMWrapperLib
         /// </summary>
         public void DoRegOperation64(ref ACM_REG_OP_DATA pRegData)
         {
-            ApplyRegOperation(pRegData, true);
+            lock (m_state)
+            {
+                ApplyRegOperation(pRegData, true);
+            }
         }
 
         private void ApplyRegOperation(ACM_REG_OP_DATA regData, bool b64BitView)
