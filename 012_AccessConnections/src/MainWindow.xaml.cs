@@ -63,6 +63,8 @@ namespace Access_Connections
         private Dictionary<string, bool> m_dictProfileStatus = new Dictionary<string, bool>();
         private string m_strLastActiveLocation = "";
         private string m_strPendingProfile = "";
+        private int m_nPendingLooks;
+        private const int CONNECT_WAIT_LOOKS = 5;
         private System.Windows.Threading.DispatcherTimer m_timerProfileStatus = new System.Windows.Threading.DispatcherTimer();
 
         public Window1()
@@ -585,7 +587,7 @@ namespace Access_Connections
 
         /// <summary>
         /// Reads every profile's state from the service. Returns true when one changed, with the
-        /// profiles that became connected and the profile last applied if it is not connected.
+        /// profiles that became connected and the profile last applied if it did not connect in time.
         /// </summary>
         private bool ReadProfileStatus(out List<string> arrNewlyConnected, out string strFailedProfile)
         {
@@ -612,7 +614,7 @@ namespace Access_Connections
                 bool bOldStatus;
                 bChanged = bChanged || !m_dictProfileStatus.TryGetValue(status.Key, out bOldStatus) || bOldStatus != status.Value;
             }
-            // A profile just applied that is still not connected at the next look has failed.
+            // A profile just applied that is still not connected some looks later has failed.
             string strLastActiveLocation = AcPrfMgr.GetLastActiveLocation();
             if (strLastActiveLocation == null)
             {
@@ -620,15 +622,23 @@ namespace Access_Connections
             }
             bool bLastActiveConnected;
             dictStatus.TryGetValue(strLastActiveLocation, out bLastActiveConnected);
-            if ("" != m_strPendingProfile && m_strPendingProfile == strLastActiveLocation && !bLastActiveConnected)
-            {
-                strFailedProfile = m_strPendingProfile;
-                bChanged = true;
-            }
-            m_strPendingProfile = "";
-            if (strLastActiveLocation != m_strLastActiveLocation && "" == strFailedProfile && !bLastActiveConnected)
+            if (strLastActiveLocation != m_strLastActiveLocation && !bLastActiveConnected)
             {
                 m_strPendingProfile = strLastActiveLocation;
+                m_nPendingLooks = 0;
+            }
+            else if ("" != m_strPendingProfile)
+            {
+                if (m_strPendingProfile != strLastActiveLocation || bLastActiveConnected)
+                {
+                    m_strPendingProfile = "";
+                }
+                else if (++m_nPendingLooks == CONNECT_WAIT_LOOKS)
+                {
+                    strFailedProfile = m_strPendingProfile;
+                    m_strPendingProfile = "";
+                    bChanged = true;
+                }
             }
             m_dictProfileStatus = dictStatus;
             m_strLastActiveLocation = strLastActiveLocation;
