@@ -238,7 +238,8 @@ namespace Access_Connections
             bool bAdvanced = ((AccessText)BtnAdvanced.Content).Text.Equals(AccessConnectionsResource.ADVANCED);
             SetAdvancedView(bAdvanced);
             m_cRegHlpr.SetLastAcAdvancedView(bAdvanced ? (uint)1 : (uint)0);
-            m_cViewWirelessLAN.UpDateConnectionStatus();
+            // The WLAN view shows its connection details in the advanced view only.
+            m_cViewWirelessLAN.ShowDetailStatus((RBtnWLAN.IsChecked == true) && bAdvanced);
         }
 
         /// <summary>
