@@ -49,8 +49,9 @@ namespace Semc.MobileComputing.Pcsw.Card
 
     public enum ConnectionReason
     {
-        Unknown,
-        UserRequest
+        None,
+        UserRequest,
+        Unknown
     }
 
     /// <summary>State of the data connection; the values run in the order a connection goes through.</summary>
@@ -73,26 +74,22 @@ namespace Semc.MobileComputing.Pcsw.Card
     {
         Disabled,
         AssistedMEAssist,
-        AssistedMEBased
+        AssistedMEBased,
+        Standalone,
+        MSBased
     }
 
     public enum ServiceType
     {
         None,
         Gsm,
-        Gprs,
-        Edge,
-        Wcdma,
-        Hsdpa
+        Wcdma
     }
 
     public enum RegistrationType
     {
         None,
         Home,
-        Searching,
-        Denied,
-        Unknown,
         Roaming
     }
 

@@ -7,7 +7,7 @@ namespace Semc.MobileComputing.Pcsw.Card
     public partial class DataAbstractBase
     {
         private event EventHandler myChanged;
-        private bool myValid = true;
+        private bool myValid;
 
         public bool IsValid
         {

@@ -22,16 +22,17 @@ namespace Semc.MobileComputing.Pcsw.Card
             return ourLog;
         }
 
+        /// <summary>Keeps the line once saving to a file is supported (the API turns it on).</summary>
         internal void Add(LogLevels level, string text)
         {
+            if (!ourSaveToFileSupported)
+                return;
             lock (myLines)
                 myLines.Add(DateTime.Now.ToString("HH:mm:ss.fff") + " " + level + " " + text);
         }
 
         public bool SaveLog(string fileName)
         {
-            if (!ourSaveToFileSupported)
-                return false;
             try
             {
                 lock (myLines)
