@@ -20,7 +20,7 @@ namespace F3507gAPI
         /// </summary>
         internal ConnectionStatusEventArgs(Core_EricssonWirelessDevice myDevice)
         {
-            myState = myDevice.CardCore.Connection.Status.State;
+            myState = (ConnectionState)myDevice.CardCore.Connection.Status.State;
             // Only two connection types are reported: anything that is not NDIS is reported as
             // RAS.
             if (myDevice.CardCore.Connection.ConnectionTypeNdis)

@@ -18,7 +18,7 @@ namespace F3507gAPI
     /// to the entire system.  All modules and access to the system is done through 
     /// the Core_CalvalinWirelessDevice object.
     /// </summary>
-    internal sealed class Core_CalvalinWirelessDevice
+    internal sealed class Core_EricssonWirelessDevice
     {
         /// <summary>Log application number. 
         /// <para>Instance counter keeps track of the number of created Core_CalvalinWirelessDevice instances.</para>
@@ -34,7 +34,7 @@ namespace F3507gAPI
 
 
         /// <summary>This is the singleton instance of this class.</summary>
-        private static Core_CalvalinWirelessDevice instance = null;
+        private static Core_EricssonWirelessDevice instance = null;
 
         /// <summary>
         /// This is a mutex used to allow more than one instance of the object 
@@ -85,7 +85,7 @@ namespace F3507gAPI
         #endregion Modules
 
         /// <summary>Constructor</summary>
-        private Core_CalvalinWirelessDevice()
+        private Core_EricssonWirelessDevice()
         {
             // Needed when constructing in-house classes (for API log).
             Semc.MobileComputing.Pcsw.Card.Log.SaveToFileSupported(true);
@@ -173,7 +173,7 @@ namespace F3507gAPI
 
 
         /// <summary>Destructor</summary>
-        ~Core_CalvalinWirelessDevice()
+        ~Core_EricssonWirelessDevice()
         { }
 
 
@@ -188,7 +188,7 @@ namespace F3507gAPI
         /// </param>
         /// <returns> Returns a reference to the singleton Core_CalvalinWirelessDevice
         /// object.  Returns null if failure.</returns>
-        public static Core_CalvalinWirelessDevice GetCalvalinDevice(ref int id)
+        public static Core_EricssonWirelessDevice GetEricssonDevice(ref int id)
         {
             // Starts as true so that when a mutex already exists in this process (the mutex is not
             // null), the check below does not treat the call as a clash with another process.
@@ -235,7 +235,7 @@ namespace F3507gAPI
             // threads. Later callers share the same object.
             if (instance == null)
             {
-                instance = new Core_CalvalinWirelessDevice();
+                instance = new Core_EricssonWirelessDevice();
                 return instance;
             }
 
@@ -339,7 +339,7 @@ namespace F3507gAPI
             myCard.Stop();
 
             // Closing the named mutex lets another process obtain the device. Clearing instance
-            // and instanceCount means the next GetCalvalinDevice builds a fresh object.
+            // and instanceCount means the next GetEricssonDevice builds a fresh object.
             mutex.Close();
             mutex = null;
             instanceCount = 0;
@@ -875,7 +875,7 @@ namespace F3507gAPI
                     return status;
                 }
 
-                status.service = myCard.Network.Service.ServiceType;
+                status.service = (ServiceType)myCard.Network.Service.ServiceType;
                 status.networkCode = myCard.Network.Service.Plmn;
 
                 // Longname could be an empty string.
@@ -887,7 +887,7 @@ namespace F3507gAPI
                 {
                     status.OperatorName = myCard.Network.Service.LongOperatorName;
                 }
-                status.registration = myCard.Network.Service.Registration;
+                status.registration = (RegistrationType)myCard.Network.Service.Registration;
             }
             else
             {
@@ -2285,7 +2285,7 @@ namespace F3507gAPI
                 return (int)Errors.GPS_AGPS_NOT_SUPPORTED;
             }
 
-            if (myCard.GPS.EnableGPS(mode, fixInterval) == false)
+            if (myCard.GPS.EnableGPS((Semc.MobileComputing.Pcsw.Card.GPSMode)mode, fixInterval) == false)
             {
                 return (int)Errors.GPS_CONTROL_ERROR;
             }
@@ -2365,7 +2365,7 @@ namespace F3507gAPI
             }
 
             // Disallow if requested mode is already set.
-            if (myCard.GPS.GPSControl.Mode == mode)
+            if (myCard.GPS.GPSControl.Mode == (Semc.MobileComputing.Pcsw.Card.GPSMode)mode)
             {
                 return (int)Errors.GPS_MODE_ALREADY_SET;
             }
@@ -2376,7 +2376,7 @@ namespace F3507gAPI
                 return (int)Errors.GPS_AGPS_NOT_SUPPORTED;
             }
 
-            if (myCard.GPS.EnableGPS(mode, myCard.GPS.GPSControl.FixInterval) == false)
+            if (myCard.GPS.EnableGPS((Semc.MobileComputing.Pcsw.Card.GPSMode)mode, myCard.GPS.GPSControl.FixInterval) == false)
             {
                 return (int)Errors.GPS_CONTROL_ERROR;
             }
@@ -2425,7 +2425,7 @@ namespace F3507gAPI
                 return GPSMode.Disabled;
             }
 
-            return myCard.GPS.GPSControl.Mode;
+            return (GPSMode)myCard.GPS.GPSControl.Mode;
         }
 
 

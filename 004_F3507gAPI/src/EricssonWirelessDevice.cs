@@ -2786,7 +2786,7 @@ namespace F3507gAPI
         {
             // This works whether or not the device is open, because it writes the shared log and
             // does not use theDevice.
-            bool b = Gardetix.MobileComputing.Pcsw.Card.Log.TheLog().SaveLog(fileName);
+            bool b = Semc.MobileComputing.Pcsw.Card.Log.TheLog().SaveLog(fileName);
             if (!b)
             {
                 return (F3507gAPIErrors.INTERNAL_ERROR);

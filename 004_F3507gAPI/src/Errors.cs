@@ -1,0 +1,58 @@
+namespace F3507gAPI
+{
+    /// <summary>
+    /// Error codes of the API methods. The numbers are those of the method documentation where it
+    /// gives one (1001 no SIM, 1005 busy, 1007 radio off, 1009 no reply, 1010 invalid parameter,
+    /// 1011 internal error, 1013 not ready, 1101 no device); the others are grouped by area next to
+    /// the literal codes the core returns (12xx SIM, 15xx connection, 16xx radio, 18xx GPS).
+    /// </summary>
+    public enum Errors
+    {
+        SUCCESS = 0,
+        NO_SIM = 1001,
+        DEVICE_BUSY = 1005,
+        RADIO_OFF = 1007,
+        DEVICE_COMMAND_FAILURE = 1009,
+        WRONG_INPUT_PARAM = 1010,
+        NOT_OK = 1011,
+        NOT_AVAILABLE_YET = 1013,
+        NO_DEVICE = 1101,
+        UNLOCK_NOT_NEEDED = 1201,
+        SIMLOCK_PIN_REQUIRED = 1203,
+        SIMLOCK_PUK_REQUIRED = 1206,
+        NO_SERVICE = 1301,
+        NO_CONNECTIONPROFILE = 1401,
+        INVALID_PROFILE = 1402,
+        DUPLICATE_PROFILE_NAME = 1403,
+        DIR_UNABLE_TO_CREATE = 1404,
+        CANNOT_MODIFY_PRIMARY_PROFILE = 1405,
+        CANNOT_DELETE_PRIMARY_PROFILE = 1406,
+        NONEXISTING_PROFILE = 1407,
+        PROFILE_LIST_NOT_INITIALIZED = 1408,
+        IN_CONNECTED_STATE = 1502,
+        ALREADY_IN_CONNECTED_STATE = 1503,
+        NOT_CONNECTED = 1504,
+        GPS_NO_DEVICE = 1801,
+        GPS_ALREADY_OFF = 1802,
+        GPS_ALREADY_ON = 1803,
+        GPS_AGPS_NOT_SUPPORTED = 1804,
+        GPS_CONTROL_ERROR = 1805,
+        GPS_MODE_ALREADY_SET = 1806,
+        GPS_FIX_INTERVAL_ALREADY_SET = 1807,
+        SMS_TOOL_ALREADY_ACTIVE = 1901,
+
+        Succ = SUCCESS
+    }
+
+    /// <summary>Error codes of the device wrapper itself (Open, Close and the not-open checks).</summary>
+    public static class F3507gAPIErrors
+    {
+        public const int SUCCESS = 0;
+        public const int DEVICE_NOT_OPEN = 1003;
+        public const int DEVICE_ALREADY_OPENED = 1004;
+        public const int DEVICE_BUSY = 1005;
+        public const int INTERNAL_ERROR = 1011;
+        public const int INTERNAL_ERROR_RESETTING = 1011;
+        public const int NO_DEVICE = 1101;
+    }
+}
