@@ -382,13 +382,14 @@ namespace ACCOMWrapperLib
             {
                 ACMLOCATION location = FindLocation(szLocationName);
                 Adapter adapter = AdapterOf(location);
+                // The last applied location, connected or not, is what the diagnostics look at.
+                m_state.LastActiveLocation = location.m_szLocationName;
                 if (!CanConnect(location, adapter))
                 {
                     return;
                 }
                 DisconnectAdapter(adapter);
                 m_state.ConnectedLocations.Add(location.m_szLocationName);
-                m_state.LastActiveLocation = location.m_szLocationName;
             }
         }
 
