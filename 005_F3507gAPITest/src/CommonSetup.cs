@@ -8,6 +8,7 @@ namespace F3507gAPI_Test
 		/// </summary>
 		public static void Setup(EventSubscriber es, F3507gAPI.EricssonWirelessDevice ewd)
 		{
+			ewd.Open();
 			//Register some events and set up some delegates to handle them
 			ewd.RegisterCallback(F3507gAPI.EventType.DEVICE_INSERTED_EVENT, new F3507gAPI.DeviceInsertedEventhandler(es.OnCardInserted));
 			// The handler delegate type must match the event type it is registered under, so each

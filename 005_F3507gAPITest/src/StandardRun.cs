@@ -220,9 +220,10 @@ namespace F3507gAPI_Test
             int id;
             Profile pTest = new Profile();
             pTest.profileName = "TestProfile";
+            pTest.authenticationProtocols = "11000";
             NLog.Write("    Add a profile, pTest with name TestProfile");
             NLog.Write("    id = AddProfile(pTest, ref err)");
-            // Only the name is set on pTest; the other Profile fields keep their defaults.
+            // Only the name and the authentication protocols are set on pTest; the other Profile fields keep their defaults.
             id = myDevice.AddProfile(pTest, ref error);
             NLog.FormatResult(error, Errors.Succ);
             Assert.AreEqual(error, (int)Errors.Succ);

@@ -70,7 +70,6 @@ namespace Semc.MobileComputing.Pcsw.Card
         {
             lock (SimulatedModule.Sync)
                 myPLMN.Searching = true;
-            myPLMN.Notify();
             Thread worker = new Thread(delegate()
             {
                 Thread.Sleep(500);
