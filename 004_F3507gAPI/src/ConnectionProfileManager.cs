@@ -7,7 +7,7 @@ namespace F3507gAPI
 {
     /// <summary>
     /// Keeps the connection profiles. The primary profile (ID 0) is the operator profile that
-    /// matches the SIM's home network, read from OperatorProfiles.xml beside the assembly. User
+    /// matches the SIM's home network, read from OperatorProfiles.xml in the application folder. User
     /// profiles (IDs from 1) are kept one file each in the user's application data folder. The
     /// active profile is the user profile chosen with SetCurrentProfile while the manual override
     /// is on, otherwise the primary profile.
@@ -67,7 +67,7 @@ namespace F3507gAPI
 
         internal void Start()
         {
-            myReader.Read(Path.Combine(Path.GetDirectoryName(typeof(ConnectionProfileManager).Assembly.Location), "OperatorProfiles.xml"));
+            myReader.Read(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "OperatorProfiles.xml"));
             myCustomizedProfilesData.Load();
         }
 
