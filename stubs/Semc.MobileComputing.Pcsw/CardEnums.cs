@@ -11,12 +11,12 @@ namespace Semc.MobileComputing.Pcsw.Card
         Puk,
         PinCustom,
         PukCustom,
-        Sim = Pin,
-        Sim_Puk = Puk,
-        Sim_Lock_Pin = PinCustom,
-        Sim_Unblock_Puk = PukCustom,
+        Sim_Puk,
         Phone_Lock_Pin,
-        Network_Lock_Pin
+        Network_Lock_Pin,
+        Sim = Pin,
+        Sim_Unblock_Puk = Puk,
+        Sim_Lock_Pin = PinCustom
     }
 
     /// <summary>Function level of the radio (AT+CFUN): 0 off, 1 automatic, 4 flight, 5 GSM only, 6 WCDMA only.</summary>
