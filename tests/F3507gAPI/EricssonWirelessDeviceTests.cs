@@ -31,6 +31,14 @@ namespace Connections.Tests.F3507gAPI
 			device.Close();
 			Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", previous);
 			Directory.Delete(home, true);
+			// Without MONO_IOMAP the SMS tool's backslash paths are single names beside home.
+			foreach (string name in Directory.GetFileSystemEntries(Path.GetTempPath(), Path.GetFileName(home) + "*"))
+			{
+				if (Directory.Exists(name))
+					Directory.Delete(name, true);
+				else
+					File.Delete(name);
+			}
 		}
 
 		private static bool WaitFor(Func<bool> condition)
