@@ -488,10 +488,10 @@ namespace F3507gAPI_SMS
             for (int i = 0; i < messages.Count; i++)
             {
                 TextMessage message = messages[i];
-                // SimIndex is cleared before the delete and add, so the copy placed in Received
-                // refers to no SIM slot.
-                message.SimIndex = 0;
+                // SimIndex is cleared after the delete from the SIM, which needs it, and before
+                // the add, so the copy placed in Received refers to no SIM slot.
                 mySMSCore.MessageCenter.DeleteMessage(MessageFolder.SimInbox, message);
+                message.SimIndex = 0;
                 mySMSCore.MessageCenter.AddMessage(MessageFolder.Received, message);
                 GetHasUnopened();
             }

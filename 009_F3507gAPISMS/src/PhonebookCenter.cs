@@ -59,7 +59,11 @@ namespace F3507gAPI_SMS
 
         public bool SimAvailable
         {
-            get { return myCore.CardCore.Startup.Inserted.IsInserted; }
+            get
+            {
+                return myCore.CardCore.Startup.Inserted.IsInserted
+                    && (myCore.CardCore.Hardware.Lock.Lock == LockType.Ready);
+            }
         }
 
         public PhonebookDataState ActiveBookState
@@ -93,6 +97,7 @@ namespace F3507gAPI_SMS
                 }
             }
             myCore.CardCore.Startup.Inserted.Subscribe(new EventHandler(OnCardInserted));
+            myCore.CardCore.Hardware.Lock.Subscribe(new EventHandler(OnCardInserted));
             ReadSimPhonebook();
         }
 
@@ -107,6 +112,7 @@ namespace F3507gAPI_SMS
             mySimDataChangePropagate.Notify(SimAvailable);
         }
 
+        /// <summary>The SIM was inserted, removed, locked or unlocked: its phonebook is read again.</summary>
         private void OnCardInserted(object sender, EventArgs e)
         {
             ReadSimPhonebook();
@@ -303,13 +309,15 @@ namespace F3507gAPI_SMS
                 element.SetAttribute("Number", entry.Number);
                 root.AppendChild(element);
             }
-            document.Save(fileName);
+            using (FileStream stream = File.Create(fileName))
+                document.Save(stream);
         }
 
         public static PhonebookCacheCollection ReadBook(string fileName)
         {
             XmlDocument document = new XmlDocument();
-            document.Load(fileName);
+            using (FileStream stream = File.OpenRead(fileName))
+                document.Load(stream);
             if (document.DocumentElement.Name != "Phonebook")
                 throw new XmlException("Not a phonebook: " + fileName);
             PhonebookCacheCollection book = new PhonebookCacheCollection();

@@ -15,6 +15,18 @@ namespace Semc.MobileComputing.Pcsw.Card
     {
         private MessagesModule myMessages;
 
+        /// <summary>Power-up: the card reads the SIM's messages.</summary>
+        partial void StartMessages()
+        {
+            Messages.ReadSim();
+        }
+
+        /// <summary>Power-down: messages waiting to be sent are lost.</summary>
+        partial void StopMessages()
+        {
+            Messages.DropOutgoing();
+        }
+
         public MessagesModule Messages
         {
             get
@@ -31,7 +43,7 @@ namespace Semc.MobileComputing.Pcsw.Card
     {
         private event EventHandler<CardObjectEventArgs> myEvent;
 
-        public virtual void Subscribe(EventHandler<CardObjectEventArgs> handler)
+        public void Subscribe(EventHandler<CardObjectEventArgs> handler)
         {
             myEvent += handler;
         }
@@ -64,7 +76,7 @@ namespace Semc.MobileComputing.Pcsw.Card
 
         private CardCore myCard;
         private CardObjectEvent myIncomingVoiceMessage = new CardObjectEvent();
-        private IncomingMessageEvent myIncomingMessageData;
+        private CardObjectEvent myIncomingMessageData = new CardObjectEvent();
         private MessagesDataData myMessagesData = new MessagesDataData();
         private List<SimRecord> mySim = new List<SimRecord>();
         private List<TextMessage> myOutgoing = new List<TextMessage>();
@@ -73,7 +85,6 @@ namespace Semc.MobileComputing.Pcsw.Card
         {
             myCard = card;
             myMessagesData.SimMaxMessageSlots = 20;
-            myIncomingMessageData = new IncomingMessageEvent(this);
         }
 
         public CardObjectEvent IncomingVoiceMessage { get { return myIncomingVoiceMessage; } }
@@ -135,6 +146,22 @@ namespace Semc.MobileComputing.Pcsw.Card
             }
         }
 
+        /// <summary>Reports every message stored on the SIM through IncomingMessageData.</summary>
+        internal void ReadSim()
+        {
+            List<SimRecord> stored;
+            lock (mySim)
+                stored = new List<SimRecord>(mySim);
+            foreach (SimRecord record in stored)
+                myIncomingMessageData.Raise(this, ToMessage(record));
+        }
+
+        internal void DropOutgoing()
+        {
+            lock (myOutgoing)
+                myOutgoing.Clear();
+        }
+
         /// <summary>Stores an arrived message in free SIM slots and reports it.</summary>
         private void Receive(string from, string text)
         {
@@ -178,30 +205,6 @@ namespace Semc.MobileComputing.Pcsw.Card
         private static string Normalize(string number)
         {
             return (number ?? string.Empty).Trim().TrimStart('+');
-        }
-
-        /// <summary>
-        /// IncomingMessageData: a new subscriber is first told of every message stored on the
-        /// SIM, as the card reads the SIM for it.
-        /// </summary>
-        private class IncomingMessageEvent : CardObjectEvent
-        {
-            private MessagesModule myModule;
-
-            internal IncomingMessageEvent(MessagesModule module)
-            {
-                myModule = module;
-            }
-
-            public override void Subscribe(EventHandler<CardObjectEventArgs> handler)
-            {
-                base.Subscribe(handler);
-                List<SimRecord> stored;
-                lock (myModule.mySim)
-                    stored = new List<SimRecord>(myModule.mySim);
-                foreach (SimRecord record in stored)
-                    handler(myModule, new CardObjectEventArgs(ToMessage(record)));
-            }
         }
     }
 }
