@@ -502,13 +502,12 @@ namespace F3507gAPI_SMS
         public void ClickButtonCopy()
         {
             Log.Presenter("Messages ClickButtonCopy");
-            // Unlike save, copy leaves the SIM inbox message in place and adds it to Received with
-            // its SimIndex cleared.
+            // Unlike save, copy leaves the SIM inbox message in place and adds it to Received. The
+            // same object stays in the SIM inbox, so its SimIndex is kept for later card calls.
             List<TextMessage> messages = new List<TextMessage>(selectedMessages);
             for (int i = 0; i < messages.Count; i++)
             {
                 TextMessage message = messages[i];
-                message.SimIndex = 0;
                 mySMSCore.MessageCenter.AddMessage(MessageFolder.Received, message);
                 GetHasUnopened();
             }

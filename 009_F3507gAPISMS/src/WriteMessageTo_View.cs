@@ -107,6 +107,7 @@ namespace F3507gAPI_SMS
             // 
             // listBoxContacts
             // 
+            this.listBoxContacts.BackColor = System.Drawing.Color.White;
             this.listBoxContacts.Font = new System.Drawing.Font(System.Drawing.FontFamily.GenericMonospace, 8.25F);
             this.listBoxContacts.Location = new System.Drawing.Point(8, 34);
             this.listBoxContacts.Name = "listBoxContacts";

@@ -177,7 +177,15 @@ namespace Connections.Tests.SMS
 				Assert.Equal(new[] { "copy me" }, Column(Grid(view), 2));
 				ShowFolder(view, "NodeReceived");
 				Assert.Equal(new[] { "copy me" }, Column(Grid(view), 2));
+
+				// The SIM message is still the card's: deleting it afterwards frees its slot.
+				ShowFolder(view, "NodeInbox");
+				Select(Grid(view), 2, "copy me");
+				Click(view, "toolStripButtonDelete");
 			});
+			h.RestartModule();
+			Assert.Empty(h.Center.SimInboxList);
+			Assert.Equal(1, h.Center.ListCount(MessageFolder.Received));
 		}
 
 		[Fact]
