@@ -163,7 +163,9 @@ namespace F3507gAPI_SMS
                 column = 2;
             else
                 return;
-            SortOrder order = (currentOrder == SortOrder.Ascending) ? SortOrder.Descending : SortOrder.Ascending;
+            // The header grid sorts its own (empty) rows on a click and so turns the glyph it
+            // passes; the order shown last is taken from this presenter instead.
+            SortOrder order = (mySortGlyphs[column] == SortOrder.Ascending) ? SortOrder.Descending : SortOrder.Ascending;
             Center.SortActiveBook(column, order == SortOrder.Descending);
             mySortGlyphs = new SortOrder[] { SortOrder.None, SortOrder.None, SortOrder.None };
             mySortGlyphs[column] = order;

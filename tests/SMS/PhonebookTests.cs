@@ -161,12 +161,16 @@ namespace Connections.Tests.SMS
 				PhonebookView book = OpenPhonebook(view);
 				Add(book, "Bert", "0702222222");
 				Add(book, "Anna", "0701111111");
+				// A click on the Name header, as the header grid itself handles it.
 				DataGridView header = Get<DataGridView>(book, "dataGridViewPhonebookHeader");
-				MouseEventArgs mouse = new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0);
-				typeof(PhonebookView).GetMethod("dataGridViewPhonebookHeader_ColumnHeaderMouseClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-					.Invoke(book, new object[] { header, new DataGridViewCellMouseEventArgs(0, -1, 0, 0, mouse) });
+				System.Reflection.MethodInfo headerClick = typeof(DataGridView).GetMethod("OnColumnHeaderMouseClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+				DataGridViewCellMouseEventArgs click = new DataGridViewCellMouseEventArgs(0, -1, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+				headerClick.Invoke(header, new object[] { click });
 				Assert.Equal(new[] { "Anna", "Bert" }, Names(book));
 				Assert.Equal(SortOrder.Ascending, header.Columns[0].HeaderCell.SortGlyphDirection);
+				headerClick.Invoke(header, new object[] { click });
+				Assert.Equal(new[] { "Bert", "Anna" }, Names(book));
+				Assert.Equal(SortOrder.Descending, header.Columns[0].HeaderCell.SortGlyphDirection);
 				Click(book, "toolStripButtonSelectAll");
 				Assert.Equal(2, Grid(book).SelectedRows.Count);
 				Assert.True(Get<ToolStripButton>(book, "toolStripButtonDelete").Enabled);
