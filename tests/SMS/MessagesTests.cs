@@ -230,6 +230,20 @@ namespace Connections.Tests.SMS
 			});
 		}
 
+		[Fact]
+		public void AFullSimInboxAllowsNoNewMessage()
+		{
+			for (int i = 0; i < h.Card.Messages.MessagesData.SimMaxMessageSlots; i++)
+				StoreOnSim("message " + i);
+			h.Run(view =>
+			{
+				Click(view, "toolStripButtonNew");
+				Assert.Null(OpenForm<WriteMessageView>());
+			});
+			string full = "The SIM inbox is full. Delete or save messages to receive new ones.";
+			Assert.Equal(new[] { full, full }, h.Messages);
+		}
+
 		[Theory]
 		[InlineData("07012x4567", "The recipient number contains invalid characters. Use digits, # and * only, with an optional leading +.")]
 		[InlineData("+12", "A recipient number must have 3 to 20 digits.")]
