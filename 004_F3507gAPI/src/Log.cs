@@ -3,8 +3,8 @@ using Semc.MobileComputing.Pcsw.Card;
 namespace F3507gAPI
 {
     /// <summary>
-    /// The API log. Lines go to the card's log, which WriteLogToFile saves; nothing is logged
-    /// before Start.
+    /// The API log. Lines, and the SMS tool's, go to the card's log, which WriteLogToFile saves;
+    /// nothing is logged before Start.
     /// </summary>
     internal static class Log
     {
@@ -13,6 +13,8 @@ namespace F3507gAPI
         public static void Start(ICardCore card)
         {
             myCard = card;
+            // The SMS tool logs through the same card.
+            F3507gAPI_SMS.Log.Start(card);
         }
 
         public static void API(string text)
