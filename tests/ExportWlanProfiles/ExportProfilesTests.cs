@@ -58,6 +58,7 @@ namespace Connections.Tests.ExportWlanProfiles
 			string status = null;
 			Exception error = null;
 			var queue = new Queue<Action<Form>>(steps);
+			MonoFileDialogs.StartAfresh();
 			var thread = new Thread(() =>
 			{
 				var main = new ExportProfiles();

@@ -36,6 +36,7 @@ namespace Connections.Tests.SMS
 				Environment.SetEnvironmentVariable(name, name == "HOME" ? home : Path.Combine(home, ".config"));
 			}
 			NewCard();
+			MonoFileDialogs.StartAfresh();
 		}
 
 		public void Dispose()
