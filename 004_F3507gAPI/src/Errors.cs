@@ -2,7 +2,7 @@ namespace F3507gAPI
 {
     /// <summary>
     /// Error codes of the API methods. The numbers are those of the method documentation where it
-    /// gives one (1001 no SIM, 1002 SIM blocked, 1005 busy, 1007 radio off, 1008 operation in
+    /// gives one (1001 no SIM, 1002 SIM blocked, 1003 not open, 1004 already opened, 1005 busy, 1007 radio off, 1008 operation in
     /// progress, 1009 no reply, 1010 invalid parameter, 1011 internal error, 1012 GPS mode not
     /// supported, 1013 not ready, 1101 no device); the others are grouped by area next to the
     /// literal codes the core returns (12xx SIM, 15xx connection, 16xx radio, 18xx GPS).
@@ -12,6 +12,8 @@ namespace F3507gAPI
         SUCCESS = 0,
         NO_SIM = 1001,
         SIMLOCK_PUK_REQUIRED = 1002,
+        DEVICE_NOT_OPEN = 1003,
+        DEVICE_ALREADY_OPENED = 1004,
         DEVICE_BUSY = 1005,
         RADIO_OFF = 1007,
         IN_CONNECTED_STATE = 1008,
@@ -22,7 +24,10 @@ namespace F3507gAPI
         NOT_AVAILABLE_YET = 1013,
         NO_DEVICE = 1101,
         UNLOCK_NOT_NEEDED = 1201,
+        WRONG_PIN_FORMAT = 1202,
         SIMLOCK_PIN_REQUIRED = 1203,
+        SIMLOCK_ALREADY_ON = 1204,
+        SIMLOCK_ALREADY_OFF = 1205,
         NO_SERVICE = 1301,
         NO_CONNECTIONPROFILE = 1401,
         INVALID_PROFILE = 1402,
@@ -32,8 +37,13 @@ namespace F3507gAPI
         CANNOT_DELETE_PRIMARY_PROFILE = 1406,
         NONEXISTING_PROFILE = 1407,
         PROFILE_LIST_NOT_INITIALIZED = 1408,
+        CONNECT_NOT_ALLOWED = 1501,
         ALREADY_IN_CONNECTED_STATE = 1502,
         NOT_CONNECTED = 1503,
+        RADIO_ALREADY_ON = 1601,
+        RADIO_ALREADY_OFF = 1602,
+        RADIO_MODE_ALREADY_SET = 1603,
+        RADIO_BLOCKED_BY_W_DISABLE = 1604,
         GPS_NO_DEVICE = 1801,
         GPS_ALREADY_OFF = 1802,
         GPS_ALREADY_ON = 1803,

@@ -64,7 +64,9 @@ namespace F3507gAPIExample
             Console.WriteLine("IMEI:         " + device.GetIMEI(ref err));
             Console.WriteLine("Device:       " + device.GetDeviceType(ref err) + ", firmware " + device.GetFirmwareVersion(ref err)
                 + " (" + device.GetFirmwareBuildDate(ref err) + "), hardware " + device.GetHardwareVersion(ref err) + ", driver " + device.GetDriverVersion(ref err));
-            Console.WriteLine("SIM lock:     " + device.GetSIMLockState(ref err) + ", PIN lock on: " + device.GetSIMLock(ref err));
+            int lockErr = 0;
+            bool pinLock = device.GetSIMLock(ref lockErr);
+            Console.WriteLine("SIM lock:     " + device.GetSIMLockState(ref err) + ", PIN lock on: " + (lockErr == 0 ? pinLock.ToString() : Text(lockErr)));
             string imsi = device.GetIMSI(ref err);
             Console.WriteLine("IMSI:         " + (err == 0 ? imsi + ", ICCID " + device.GetICCID(ref err) + ", MCC " + device.GetMCC(ref err)
                 + ", MNC " + device.GetMNC(ref err) + ", number " + device.GetMSISDN(ref err) : Text(err)));

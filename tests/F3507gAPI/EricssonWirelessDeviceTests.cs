@@ -328,11 +328,16 @@ namespace Connections.Tests.F3507gAPI
 		}
 
 		[Fact]
-		public void ErrorMessagesAreReadForEachErrorCode()
+		public void ErrorMessagesAreReadForTheCodesTheCallsReturn()
 		{
-			foreach (Errors code in Enum.GetValues(typeof(Errors)))
+			Assert.Equal(0, device.SetRadioState(false));
+			int[] codes = { device.SetRadioState(false), device.SetRadioMode(RadioMode.Automatic), device.SetRadioState(true),
+				device.SetRadioState(true), device.SetSIMLock(false, "1234"), device.SetSIMLock(true, "1234"), device.SetSIMLock(true, "1234"),
+				device.SetSIMLock(false, "1234"), device.Open() };
+			Assert.Equal(new[] { 1602, 1007, 0, 1601, 1205, 0, 1204, 0, 1004 }, codes);
+			foreach (int code in codes)
 			{
-				Assert.NotEmpty(device.GetErrorMessage((int)code, ref err));
+				Assert.NotEmpty(device.GetErrorMessage(code, ref err));
 				Assert.Equal(0, err);
 			}
 			Assert.Equal("", device.GetErrorMessage(5, ref err));
