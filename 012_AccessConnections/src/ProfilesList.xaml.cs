@@ -22,8 +22,8 @@ namespace Access_Connections
         System.Collections.ArrayList _arrLVdisplay = new System.Collections.ArrayList();
 
         /// <summary>
-        /// Lists the non-hidden profiles. The mode decides whether the button edits, deletes or
-        /// connects the selected one.
+        /// Lists the non-hidden profiles. The mode decides whether the button edits, deletes,
+        /// connects or disconnects the selected one.
         /// </summary>
         public ProfilesList(Window1 objMainWindow, ACM_ADPT_TYPE AdptType, int nEditIsOneDeleteIsZeroAdptIsMinusOne)
         {
@@ -35,9 +35,13 @@ namespace Access_Connections
 
         private void Page_Loaded(object sender, RoutedEventArgs e)
         {
-            // Modes other than 1 and 0 keep the Connect label and the "Click here" border.
+            // Modes other than 1 and 0 keep the "Click here" border, and the Connect label except
+            // mode -2, which disconnects.
             switch (nMode)
             {
+                case -2:
+                    BtnConnect.Content = AccessConnectionsResource.Disconnect;
+                    break;
                 case 1:
                     BorderCllkHere.Visibility = Visibility.Hidden;
                     BtnConnect.Content = AccessConnectionsResource.EDIT;
@@ -162,7 +166,10 @@ namespace Access_Connections
                             }
                         }
                         break;
-                    // Modes -1, -2 and any other value not handled above connect the profile.
+                    case -2:
+                        m_objMainWindow.AcPrfMgr.DisconnectProfile(iData.ProfileName);
+                        break;
+                    // Mode -1 and any other value not handled above connect the profile.
                     default:
                         m_objMainWindow.AcPrfMgr.ConnectProfile(iData.ProfileName);
                         break;

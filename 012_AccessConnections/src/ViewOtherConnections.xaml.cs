@@ -42,6 +42,9 @@ namespace Access_Connections
             InitializeComponent();
 
             m_objMainWindow = objMainWindow;
+            BtnEthernetConn.Content = AccessConnectionsResource.LAN;
+            BtnModemConn.Content = AccessConnectionsResource.MODEM;
+            BtnDiscOtherConnections.Content = AccessConnectionsResource.Disconnect;
 
             m_EtherAnimation = (Storyboard)this.Resources["Ethenet glow animation"];
             m_ModemAnimation = (Storyboard)this.Resources["Modem glow animation"];

@@ -277,6 +277,7 @@ namespace Access_Connections
             ArrayList arrProfileList = new ArrayList();
             LVwlanDetails.ItemsSource = null;
             LVwlanDetails.Items.Clear();
+            LVwlanDetails.Items.SortDescriptions.Clear();
             GridWlanGraphical.Children.Clear();
             GridShowMergedAps.Children.Clear();
             GridWlanGraphical.Opacity = 0;
