@@ -1,11 +1,15 @@
 // Stand-in for ProfileManagerClass of ACCOMWrapperLib, the COM interop of the connection-manager
 // service that 012_AccessConnections talks to. Only the calls 012 makes are here; each answers from
 // the service's in-memory state (ServiceState.cs), one call at a time as the service takes them.
-// Failures of the service come back as COMException, as they would through COM interop.
+// Registry operations write the machine's registry, and on Windows the service's notices are posted
+// to all top-level windows, as the service does. Failures of the service come back as COMException,
+// as they would through COM interop.
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
+using System.Text;
 using System.Xml.Linq;
+using Microsoft.Win32;
 
 namespace ACCOMWrapperLib
 {
@@ -16,14 +20,42 @@ namespace ACCOMWrapperLib
         private const int RADIOOFF_CAUSE_BIOS = 2;
         private const int AC_ERR_WAN_SIM_BLOCKED = 300;
         private const int AC_ERR_WAN_SIM_LOCKED = 303;
+        // The notices the service posts, registered by name.
+        private const string SoftAPConnectionStatusMessage = "_AcSvcNotifyMsgForSoftAPConnectionStatus_";
+        private const string SoftAPPeerStateChangeMessage = "_AcSvcNotifyMsgForSoftAPPeerStateChange_";
+        private const string WlanRadioStateChangedMessage = "_AcSvcNotifyMsgForWlanRadioStateChanged_";
+        private static readonly IntPtr HWND_BROADCAST = new IntPtr(0xFFFF);
+
+        [DllImport("user32.dll", CharSet = CharSet.Unicode)]
+        private static extern uint RegisterWindowMessage(string lpString);
+
+        [DllImport("user32.dll")]
+        private static extern bool PostMessage(IntPtr hWnd, uint msg, IntPtr wParam, IntPtr lParam);
 
         private readonly ServiceState m_state = ServiceState.Instance;
 
+        /// <summary>
+        /// Posts the service's registered notice to every top-level window. Only Windows has them.
+        /// </summary>
+        private static void Notify(string strMessage)
+        {
+            if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+            {
+                PostMessage(HWND_BROADCAST, RegisterWindowMessage(strMessage), IntPtr.Zero, IntPtr.Zero);
+            }
+        }
+
         #region adapters
+
+        // The adapter with the PnP ID, or null.
+        private Adapter LookUpAdapter(string szPnpId)
+        {
+            return m_state.Adapters.Find(a => string.Equals(a.PnpId, szPnpId, StringComparison.OrdinalIgnoreCase));
+        }
 
         private Adapter FindAdapter(string szPnpId)
         {
-            Adapter adapter = m_state.Adapters.Find(a => string.Equals(a.PnpId, szPnpId, StringComparison.OrdinalIgnoreCase));
+            Adapter adapter = LookUpAdapter(szPnpId);
             if (adapter == null)
             {
                 throw new COMException("No adapter with PnP ID " + szPnpId, E_INVALIDARG);
@@ -347,7 +379,15 @@ namespace ACCOMWrapperLib
             return best;
         }
 
-        // Whether the location can connect now through its adapter.
+        // The key the location holds for a WEP or for a PSK network.
+        private static string KeyOf(ACMWLANSETTINGS wlan, bool bWep)
+        {
+            byte[] key = bWep ? wlan.m_szEncryWepKey : wlan.m_szEncryPskKey;
+            uint dwLength = bWep ? wlan.m_dwEncryWepKeyLen : wlan.m_dwEncryPskKeyLen;
+            return (key == null) ? "" : Encoding.ASCII.GetString(key, 0, (int)Math.Min(dwLength, (uint)key.Length));
+        }
+
+        // Whether the location can connect now through its adapter; a secured network needs its key.
         private bool CanConnect(ACMLOCATION location, Adapter adapter)
         {
             if (adapter == null || adapter.Status != 0)
@@ -357,7 +397,10 @@ namespace ACCOMWrapperLib
             switch (adapter.Type)
             {
                 case ACM_ADPT_TYPE.ACM_AT_WIRELESS:
-                    return IsRadioOn(adapter) && FindAccessPoint(location.m_acWlanSettings.m_szSsid) != null;
+                    ACM_WL_AP_DATA? ap = FindAccessPoint(location.m_acWlanSettings.m_szSsid);
+                    string strKey;
+                    return IsRadioOn(adapter) && ap != null && (!m_state.NetworkKeys.TryGetValue(ap.Value.szSsid, out strKey)
+                        || strKey == KeyOf(location.m_acWlanSettings, ap.Value.eApPrivType == ACM_WL_AP_PRIVACY_TYPE.ACM_WAPLIAP_PRIVACY_WEP));
                 case ACM_ADPT_TYPE.ACM_AT_WWAN:
                     return IsRadioOn(adapter) && adapter.WanActivated && GetSimError(adapter) == 0;
                 case ACM_ADPT_TYPE.ACM_AT_WIMAX:
@@ -374,7 +417,7 @@ namespace ACCOMWrapperLib
         /// <summary>
         /// Connects the location through its adapter, which drops the location connected there
         /// before. It stays disconnected when the adapter cannot carry it now (disabled, radio off,
-        /// no cable, its network not in reach).
+        /// no cable, its network not in reach or its key wrong).
         /// </summary>
         public void ConnectProfile(string szLocationName)
         {
@@ -524,11 +567,15 @@ namespace ACCOMWrapperLib
 
         #region wireless LAN
 
+        /// <summary>
+        /// Not on for an adapter the service does not know (or an empty PnP ID).
+        /// </summary>
         public ACM_WL_RADIO_STATE GetRadioStatus(string szPnpId)
         {
             lock (m_state)
             {
-                return IsRadioOn(FindAdapter(szPnpId)) ? ACM_WL_RADIO_STATE.ACM_WRS_ON : 0;
+                Adapter adapter = LookUpAdapter(szPnpId);
+                return (adapter != null && IsRadioOn(adapter)) ? ACM_WL_RADIO_STATE.ACM_WRS_ON : 0;
             }
         }
 
@@ -541,7 +588,12 @@ namespace ACCOMWrapperLib
             lock (m_state)
             {
                 Adapter adapter = FindAdapter(szPnpId);
+                bool bWasOn = IsRadioOn(adapter);
                 adapter.Radio = eState;
+                if (adapter.Type == ACM_ADPT_TYPE.ACM_AT_WIRELESS && bWasOn != IsRadioOn(adapter))
+                {
+                    Notify(WlanRadioStateChangedMessage);
+                }
                 if (!IsRadioOn(adapter))
                 {
                     DisconnectAdapter(adapter);
@@ -579,6 +631,10 @@ namespace ACCOMWrapperLib
         {
             lock (m_state)
             {
+                if (m_state.MasterRadioOn != bMasterOn)
+                {
+                    Notify(WlanRadioStateChangedMessage);
+                }
                 m_state.MasterRadioOn = bMasterOn;
                 if (!bMasterOn)
                 {
@@ -613,7 +669,7 @@ namespace ACCOMWrapperLib
 
         /// <summary>
         /// The access point the adapter's connected location is associated with; not associated
-        /// when none is connected.
+        /// when none is connected or the service does not know the adapter.
         /// </summary>
         public ACM_WL_CONNECTION_STATUS GetWlConnectionStatus(string szPnpId, bool bRefresh)
         {
@@ -622,7 +678,8 @@ namespace ACCOMWrapperLib
                 ACM_WL_CONNECTION_STATUS status = new ACM_WL_CONNECTION_STATUS();
                 status.szSsid = "";
                 status.szMacAddress = "";
-                string strLocation = GetConnectedLocationOn(FindAdapter(szPnpId));
+                Adapter adapter = LookUpAdapter(szPnpId);
+                string strLocation = (adapter != null) ? GetConnectedLocationOn(adapter) : null;
                 if (strLocation == null)
                 {
                     return status;
@@ -791,12 +848,19 @@ namespace ACCOMWrapperLib
                         IpAddress = "192.168.137." + (2 + i)
                     });
                 }
+                Notify(SoftAPConnectionStatusMessage);
+                Notify(SoftAPPeerStateChangeMessage);
                 return true;
             }
         }
 
         private void StopSoftAP()
         {
+            if (m_state.SoftAPAdapter != null)
+            {
+                Notify(SoftAPConnectionStatusMessage);
+                Notify(SoftAPPeerStateChangeMessage);
+            }
             m_state.SoftAPAdapter = null;
             m_state.SoftAPPeers.Clear();
         }
@@ -858,7 +922,12 @@ namespace ACCOMWrapperLib
                 {
                     return false;
                 }
-                return m_state.SoftAPPeers.RemoveAll(p => p.IpAddress == szIPAddress) > 0;
+                if (m_state.SoftAPPeers.RemoveAll(p => p.IpAddress == szIPAddress) == 0)
+                {
+                    return false;
+                }
+                Notify(SoftAPPeerStateChangeMessage);
+                return true;
             }
         }
 
@@ -1039,70 +1108,66 @@ namespace ACCOMWrapperLib
             }
         }
 
+        /// <summary>
+        /// Creates a key, writes or deletes a value, or deletes a key with its subkeys, in the
+        /// machine's registry, in the view the program itself reads.
+        /// </summary>
         public void DoRegOperation(ref ACM_REG_OP_DATA pRegData)
         {
             lock (m_state)
             {
-                ApplyRegOperation(pRegData, false);
+                ApplyRegOperation(pRegData, RegistryView.Default);
             }
         }
 
         /// <summary>
         /// As DoRegOperation, in the 64-bit view of the registry, which on 64-bit Windows is apart
-        /// from the view DoRegOperation writes.
+        /// from the view a 32-bit program reads.
         /// </summary>
         public void DoRegOperation64(ref ACM_REG_OP_DATA pRegData)
         {
             lock (m_state)
             {
-                ApplyRegOperation(pRegData, true);
+                ApplyRegOperation(pRegData, RegistryView.Registry64);
             }
         }
 
-        private void ApplyRegOperation(ACM_REG_OP_DATA regData, bool b64BitView)
+        private void ApplyRegOperation(ACM_REG_OP_DATA regData, RegistryView eView)
         {
             if (string.IsNullOrEmpty(regData.szKeyName))
             {
                 throw new COMException("A registry operation needs a key", E_INVALIDARG);
             }
-            string strView = (b64BitView && Is64BitWindows()) ? "64" : "32";
-            string strKey = strView + ":" + regData.hPredefinedKey + @"\" + regData.szKeyName.Trim('\\');
-            Dictionary<string, object> values;
-            m_state.Registry.TryGetValue(strKey, out values);
+            string strKey = regData.szKeyName.Trim('\\');
+            RegistryKey machine = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, eView);
             switch (regData.eRegOp)
             {
                 case ACM_REG_OP_ENUM.ACM_REG_OP_CREATE_KEY:
                 case ACM_REG_OP_ENUM.ACM_REG_OP_WRITE_DWORD:
                 case ACM_REG_OP_ENUM.ACM_REG_OP_WRITE_STRING:
-                    if (values == null)
+                    using (RegistryKey key = machine.CreateSubKey(strKey))
                     {
-                        values = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
-                        m_state.Registry.Add(strKey, values);
-                    }
-                    if (regData.eRegOp == ACM_REG_OP_ENUM.ACM_REG_OP_WRITE_DWORD)
-                    {
-                        values[S(regData.szValName)] = regData.dwVal;
-                    }
-                    else if (regData.eRegOp == ACM_REG_OP_ENUM.ACM_REG_OP_WRITE_STRING)
-                    {
-                        values[S(regData.szValName)] = S(regData.szValue);
+                        if (regData.eRegOp == ACM_REG_OP_ENUM.ACM_REG_OP_WRITE_DWORD)
+                        {
+                            key.SetValue(S(regData.szValName), unchecked((int)regData.dwVal), RegistryValueKind.DWord);
+                        }
+                        else if (regData.eRegOp == ACM_REG_OP_ENUM.ACM_REG_OP_WRITE_STRING)
+                        {
+                            key.SetValue(S(regData.szValName), S(regData.szValue), RegistryValueKind.String);
+                        }
                     }
                     break;
                 case ACM_REG_OP_ENUM.ACM_REG_OP_DELETE:
-                    if (values != null)
+                    using (RegistryKey key = machine.OpenSubKey(strKey, true))
                     {
-                        values.Remove(S(regData.szValName));
+                        if (key != null)
+                        {
+                            key.DeleteValue(S(regData.szValName), false);
+                        }
                     }
                     break;
                 case ACM_REG_OP_ENUM.ACM_REG_OP_DELETE_KEY:
-                    foreach (string strExisting in new List<string>(m_state.Registry.Keys))
-                    {
-                        if (string.Equals(strExisting, strKey, StringComparison.OrdinalIgnoreCase)
-                            || strExisting.StartsWith(strKey + @"\", StringComparison.OrdinalIgnoreCase))
-                        {
-                            m_state.Registry.Remove(strExisting);
-                        }
-                    }
+                    machine.DeleteSubKeyTree(strKey, false);
                     break;
             }
         }

@@ -66,8 +66,9 @@ namespace ACCOMWrapperLib
         // The address a phone-book entry (PPPoE or VPN) gets while it is dialled.
         public const string DialUpIpAddress = "10.0.9.20";
 
-        // The access points in reach of the wireless adapters.
+        // The access points in reach of the wireless adapters, and the key of each secured network by SSID.
         public readonly List<ACM_WL_AP_DATA> AccessPoints = new List<ACM_WL_AP_DATA>();
+        public readonly Dictionary<string, string> NetworkKeys = new Dictionary<string, string>();
 
         public bool MasterRadioOn = true;
         // No policy restricts anything on this host.
@@ -75,10 +76,6 @@ namespace ACCOMWrapperLib
         public uint PCPFlags = 0;
         public uint UserType = 0;
         public readonly Dictionary<eMOptionFlag, uint> Options = new Dictionary<eMOptionFlag, uint>();
-
-        // Registry keys written through DoRegOperation, by view and path; value names ignore case.
-        public readonly Dictionary<string, Dictionary<string, object>> Registry =
-            new Dictionary<string, Dictionary<string, object>>(StringComparer.OrdinalIgnoreCase);
 
         // Carrier information by mobile country and network code.
         public readonly Dictionary<KeyValuePair<uint, uint>, string> CarrierUrls = new Dictionary<KeyValuePair<uint, uint>, string>();
@@ -99,7 +96,9 @@ namespace ACCOMWrapperLib
             {
                 PnpId = @"USB\WWAN_0", Description = "Mobile Broadband Adapter", Type = ACM_ADPT_TYPE.ACM_AT_WWAN, Speed = 72000, MediaConnected = true, IpAddress = "10.0.4.20",
                 WanSupportType = eMWANAdptSupportType.ACWAN_ADPT_GSM, WanType = eMWANAdptType.ACWAN_ADPT_HSDPA, WanActivated = true,
-                IsPcmcia = false, ServiceProvider = 0, SimMcc = 1, SimMnc = 1, SimPinEnabled = false, SimAttemptsLeft = 3
+                IsPcmcia = false, ServiceProvider = 0, SimMcc = 1, SimMnc = 1, SimPinEnabled = false, SimAttemptsLeft = 3,
+                // The carrier allows sharing the connection through the hotspot.
+                Characteristics = { { unchecked((int)0xFE000010), 1 } }
             });
             Adapters.Add(new Adapter { PnpId = @"USB\WIMAX_0", Description = "WiMAX Adapter", Type = ACM_ADPT_TYPE.ACM_ADPT_WIMAX, Speed = 100000, MediaConnected = true, IpAddress = "10.0.6.20" });
             Adapters.Add(new Adapter { PnpId = @"NET\PPPOE_0", Description = "PPPoE (DSL) Adapter", Type = ACM_ADPT_TYPE.ACM_ADPT_TYPE_WAN_PPPOE, Speed = 100000, MediaConnected = true, IpAddress = "10.0.5.20" });
@@ -122,12 +121,15 @@ namespace ACCOMWrapperLib
             AccessPoints.Add(NewAp("Office", "02-00-00-00-02-01", 55, 36, ACM_WL_NW_MODE.ACM_WNM_11a, ACM_WL_AP_PRIVACY_TYPE.ACM_WAPLIAP_PRIVACY_WPA_PSK, ACM_WL_AP_CIPHER_TYPE.ACM_WAPLIAP_CIPHER_TYPE_TKIP));
             AccessPoints.Add(NewAp("OldRouter", "02-00-00-00-03-01", 30, 3, ACM_WL_NW_MODE.ACM_WNM_11b, ACM_WL_AP_PRIVACY_TYPE.ACM_WAPLIAP_PRIVACY_WEP, ACM_WL_AP_CIPHER_TYPE.ACM_WAPLIAP_CIPHER_TYPE_WEP64));
             ACM_WL_AP_DATA cafe = NewAp("CoffeeShop", "02-00-00-00-04-01", 65, 1, ACM_WL_NW_MODE.ACM_WNM_11g, 0, 0);
-            cafe.eApPriv = ACM_WL_AP_PRIVACY.ACM_WAP_PRIVACY_FALSE;
+            cafe.eApPriv = ACM_WL_AP_PRIVACY.ACM_WAP_PRIVACY_AUTO;
             AccessPoints.Add(cafe);
             ACM_WL_AP_DATA adhoc = NewAp("PeerLink", "02-00-00-00-05-01", 20, 11, ACM_WL_NW_MODE.ACM_WNM_11b, 0, 0);
-            adhoc.eApPriv = ACM_WL_AP_PRIVACY.ACM_WAP_PRIVACY_FALSE;
+            adhoc.eApPriv = ACM_WL_AP_PRIVACY.ACM_WAP_PRIVACY_AUTO;
             adhoc.eNwType = ACM_WL_NW_TYPE.ACM_WNT_ADHOC;
             AccessPoints.Add(adhoc);
+            NetworkKeys.Add("HomeNet", "home-net-key");
+            NetworkKeys.Add("Office", "office-key-2");
+            NetworkKeys.Add("OldRouter", "wep12");
 
             CarrierUrls.Add(new KeyValuePair<uint, uint>(1, 1), "https://www.example.com/account");
 
