@@ -524,9 +524,8 @@ namespace F3507gAPI_SMS
                 for (int i = 0; i < count; i++)
                 {
                     TextMessage tm = mySMSCore.MessageCenter.GetMessage(MessageFolder.Outbox, i);
-                    // Resends the first failed outbox message with the same address as the first
-                    // selected one, even if it is a different message.
-                    if (tm.Address == selectedMessages[0].Address && tm.SendFailed)
+                    // Resends the first selected message, if it is a failed outbox message.
+                    if (tm == selectedMessages[0] && tm.SendFailed)
                     {
                         mySMSCore.MessageCenter.Resend(i);
                         UpdateSendFailureInd();

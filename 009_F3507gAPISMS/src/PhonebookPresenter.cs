@@ -181,7 +181,7 @@ namespace F3507gAPI_SMS
 
         public void SelectionChanged()
         {
-            if (myView.GridIsConnected)
+            if (myView != null && myView.GridIsConnected)
                 myView.EnableToolbarItemButtons(SelectedIndexes().Count > 0);
         }
 

@@ -804,12 +804,12 @@ namespace F3507gAPI_SMS
         }
 
         /// <summary>
-        /// The dialog result is ignored. After a cancel, FileName still holds what it held before:
-        /// empty at first, otherwise the last chosen path.
+        /// As for import, FileName is cleared first, so a cancel returns an empty string.
         /// </summary>
         public string ReturnExportFileName()
         {
             // use a file system dialog for the export filename
+            saveFileDialog.FileName = string.Empty;
             saveFileDialog.ShowDialog();
             return saveFileDialog.FileName;
         }

@@ -121,6 +121,7 @@ namespace F3507gAPI_SMS
             // ends up in one folder, not both.
             mySMSCore.MessageCenter.DeleteMessage(MessageFolder.SimInbox, myTextMessage);
             mySMSCore.MessageCenter.AddMessage(MessageFolder.Received, myTextMessage);
+            myFolder = MessageFolder.Received;
             myView.Synchronize();
         }
 
@@ -134,14 +135,24 @@ namespace F3507gAPI_SMS
             {
                 return;
             }
-            // Deletes from the folder the message was opened from, which may be any folder, unlike
-            // save, which always uses the SIM inbox.
+            // Deletes from the folder the message is in: the one it was opened from, or Received
+            // after save.
             mySMSCore.MessageCenter.DeleteMessage(myFolder, myTextMessage);
             myView.Stop();
         }
 
         public void ClickButtonReSend()
         {
+            // Resends this message, as the main window does, if it is a failed outbox message.
+            int count = mySMSCore.MessageCenter.ListCount(MessageFolder.Outbox);
+            for (int i = 0; i < count; i++)
+            {
+                if (mySMSCore.MessageCenter.GetMessage(MessageFolder.Outbox, i) == myTextMessage && myTextMessage.SendFailed)
+                {
+                    mySMSCore.MessageCenter.Resend(i);
+                    break;
+                }
+            }
             myView.Stop();
         }
 

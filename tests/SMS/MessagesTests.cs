@@ -210,6 +210,57 @@ namespace Connections.Tests.SMS
 		}
 
 		[Fact]
+		public void ReSendSendsTheSelectedFailedMessage()
+		{
+			h.Run(view =>
+			{
+				h.Card.Hardware.DisableGsmRadio();
+				Send(view, "0701234567", "Fail A");
+				Send(view, "0701234567", "Fail B");
+				h.Card.Hardware.EnableGsmRadio(1);
+				ShowFolder(view, "NodeOutbox");
+				Select(Grid(view), 2, "Fail B");
+				Click(view, "toolStripButtonReSend");
+				Assert.Equal(new[] { "Fail A" }, Column(Grid(view), 2));
+			});
+		}
+
+		[Fact]
+		public void ReSendInTheReadWindowSendsTheMessage()
+		{
+			h.Run(view =>
+			{
+				h.Card.Hardware.DisableGsmRadio();
+				Send(view, "0701234567", "no service");
+				h.Card.Hardware.EnableGsmRadio(1);
+				ShowFolder(view, "NodeOutbox");
+				Select(Grid(view), 2, "no service");
+				Click(view, "toolStripMenuItemOpen");
+				Click(OpenForm<ReadMessageView>(), "buttonReSend");
+				Assert.Null(OpenForm<ReadMessageView>());
+				ShowFolder(view, "NodeSent");
+				Assert.Equal(new[] { "no service" }, Column(Grid(view), 2));
+			});
+		}
+
+		[Fact]
+		public void DeleteAfterSaveInTheReadWindowRemovesTheSavedMessage()
+		{
+			StoreOnSim("save then delete");
+			h.Run(view =>
+			{
+				ShowFolder(view, "NodeInbox");
+				Select(Grid(view), 2, "save then delete");
+				Click(view, "toolStripMenuItemOpen");
+				ReadMessageView read = OpenForm<ReadMessageView>();
+				Click(read, "buttonSave");
+				Click(read, "buttonDelete");
+				ShowFolder(view, "NodeReceived");
+				Assert.Empty(Grid(view).Rows);
+			});
+		}
+
+		[Fact]
 		public void RecipientsArePickedFromThePhonebook()
 		{
 			h.Phonebook.IsSimPhonebookActive = false;

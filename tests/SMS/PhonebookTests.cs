@@ -252,6 +252,38 @@ namespace Connections.Tests.SMS
 		}
 
 		[Fact]
+		public void CancelledExportWritesNothing()
+		{
+			string file = Path.Combine(h.Home, "book.xml");
+			h.Run(view =>
+			{
+				PhonebookView book = OpenPhonebook(view);
+				Add(book, "Anna", "0701111111");
+				Add(book, "Bert", "0702222222");
+				ChooseFile(file);
+				Click(book, "toolStripMenuItemExport");
+				SelectName(book, "Anna");
+				h.OnDialog(form => form.DialogResult = DialogResult.Cancel);
+				Click(book, "toolStripMenuItemExport");
+			});
+			Assert.Contains("Bert", File.ReadAllText(file));
+		}
+
+		[Fact]
+		public void ClosingWithARowSelectedLeavesTheSmsWindowOpen()
+		{
+			h.Run(view =>
+			{
+				PhonebookView book = OpenPhonebook(view);
+				Add(book, "Anna", "0701111111");
+				SelectName(book, "Anna");
+				Click(book, "toolStripMenuItemExit");
+				Assert.Null(OpenForm<PhonebookView>());
+				Assert.True(view.Visible);
+			});
+		}
+
+		[Fact]
 		public void ImportOfAFileThatIsNoPhonebookIsRefused()
 		{
 			string file = Path.Combine(h.Home, "notes.xml");
