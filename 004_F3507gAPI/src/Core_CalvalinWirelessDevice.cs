@@ -1801,7 +1801,7 @@ namespace F3507gAPI
 
         /// <summary>
         /// The active profile's credentials are sent to the card as entry 1 with the PDP bearer
-        /// before dialling. The userID field is filled from the profile's display name.
+        /// before dialling. The userID field is filled from the profile's login user name.
         /// </summary>
         private void SetAuthenticationProtocols()
         {
@@ -1811,7 +1811,7 @@ namespace F3507gAPI
             //Construct PAP/CHAP authentication string.
             papEntry.index = 1;
             papEntry.bearerType = (int)BearerType.Pdp;
-            papEntry.userID = myConnectionProfileManager.ActiveProfile.Name;
+            papEntry.userID = myConnectionProfileManager.ActiveProfile.UserName;
             papEntry.password = myConnectionProfileManager.ActiveProfile.Password;
             papEntry.authenticationProtocols = myConnectionProfileManager.ActiveProfile.AuthenticationProtocols;
             papEntry.ask4password = myConnectionProfileManager.ActiveProfile.AskForPwd;
