@@ -244,10 +244,10 @@ namespace F3507gAPI
             // waits for whichever caller holds it during a reset; the wait gives up after 180000
             // ms (three minutes) and the code then carries on as if the reset had ended.
             resetMutex = new Mutex(false, "++EricssonDeviceReset", out mcreated);
-            resetMutex.WaitOne(180000, true);
+            bool owned = resetMutex.WaitOne(180000, true);
             // The mutex is released straight after it is acquired. It is used only to wait for the
             // holder to finish, not to guard any work in this thread.
-            resetMutex.ReleaseMutex();
+            if (owned) resetMutex.ReleaseMutex();
             resetMutex.Close();
             resetMutex = null;
 
@@ -271,7 +271,7 @@ namespace F3507gAPI
                 SetupEvents();
 
                 // This re-enables each notification the application had turned on before the
-                // reset. Unlike Reset, it does not restore the three GPS event types.
+                // reset, including the three GPS event types, as Reset does.
                 if (toBeNotified.Contains(EventType.DeviceCommunicatingEvent)) theDevice.StartNotify(EventType.DeviceCommunicatingEvent);
                 if (toBeNotified.Contains(EventType.DeviceInsertedEvent)) theDevice.StartNotify(EventType.DeviceInsertedEvent);
                 if (toBeNotified.Contains(EventType.RadioEvent)) theDevice.StartNotify(EventType.RadioEvent);
@@ -286,6 +286,10 @@ namespace F3507gAPI
                 if (toBeNotified.Contains(EventType.FacilityLockEvent)) theDevice.StartNotify(EventType.FacilityLockEvent);
                 if (toBeNotified.Contains(EventType.PLMNsIdentifiedEvent)) theDevice.StartNotify(EventType.PLMNsIdentifiedEvent);
                 if (toBeNotified.Contains(EventType.PLMNSelectionModeEvent)) theDevice.StartNotify(EventType.PLMNSelectionModeEvent);
+
+                if (toBeNotified.Contains(EventType.GPSDeviceFoundEvent)) theDevice.StartNotify(EventType.GPSDeviceFoundEvent);
+                if (toBeNotified.Contains(EventType.GPSStatusEvent)) theDevice.StartNotify(EventType.GPSStatusEvent);
+                if (toBeNotified.Contains(EventType.GPSModeChangedEvent)) theDevice.StartNotify(EventType.GPSModeChangedEvent);
             }
         }
 

@@ -364,9 +364,17 @@ namespace Connections.Tests.F3507gAPI
 		[Fact]
 		public void ResetDropsTheConnectionAndBringsTheModuleBack()
 		{
+			// A second session waits out the reset and takes back its GPS notification.
+			EricssonWirelessDevice other = new EricssonWirelessDevice();
+			Assert.Equal(0, other.Open());
+			int gpsReports = 0;
+			other.RegisterCallback(EventType.GPSStatusEvent, (GPSStatusEventhandler)((s, e) => gpsReports++));
+			other.StartNotify(EventType.GPSStatusEvent);
 			Assert.Equal(0, device.Connect(ConnectionType.Ndis));
 			Assert.True(WaitFor(() => device.GetDataCounters(ref err).RxBytes >= 0 && err == 0));
 			Assert.Equal(0, device.Reset());
+			Assert.True(WaitFor(() => gpsReports == 2));
+			other.Close();
 			Assert.NotEmpty(device.GetIMEI(ref err));
 			Assert.Equal(0, err);
 			device.GetDataCounters(ref err);
