@@ -769,7 +769,7 @@ namespace F3507gAPI_SMS
             this.columnType.Name = "columnType";
             this.columnType.ReadOnly = true;
             this.columnType.Resizable = System.Windows.Forms.DataGridViewTriState.True;
-            this.columnType.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Automatic;
+            this.columnType.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
             this.columnType.Width = 20;
             // 
             // columnFrom
