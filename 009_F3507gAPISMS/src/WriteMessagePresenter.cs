@@ -177,12 +177,14 @@ namespace F3507gAPI_SMS
 
         public void ClickButtonSend()
         {
-            // Leading and trailing ';' are removed first so that a trailing separator does not
-            // give an empty item, which would fail the length check.
+            // Spaces around a number and empty items are skipped, as the recipient list skips
+            // them; with no recipient at all, the empty item fails the length check.
             myAddress = myAddress.Trim(';');
             string[] items = myAddress.Split(';');
-            foreach (string item in items)
+            foreach (string rawItem in items)
             {
+                string item = rawItem.Trim();
+                if (item.Length == 0 && myPhonebook.Count > 0) continue;
                 string nr;
                 // One leading '+' is allowed and not counted; what is left must be 3 to 20
                 // characters of digits, '#' or '*'.

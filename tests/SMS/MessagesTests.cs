@@ -299,6 +299,8 @@ namespace Connections.Tests.SMS
 		[InlineData("07012x4567", "The recipient number contains invalid characters. Use digits, # and * only, with an optional leading +.")]
 		[InlineData("+12", "A recipient number must have 3 to 20 digits.")]
 		[InlineData("0701234567;", null)]
+		[InlineData("0701234567; ", null)]
+		[InlineData(" ; ", "A recipient number must have 3 to 20 digits.")]
 		public void TheRecipientNumberIsChecked(string address, string refusal)
 		{
 			h.Run(view =>
