@@ -65,7 +65,7 @@ namespace Access_Connections {
         public string  GetACInstalledBuildID()
         {
             string strBaseRegKey = HKLM + '\\' + AC_INSTALL_BASE_REG_KEY;
-            string strBuildID = (string)Registry.GetValue(strBaseRegKey, AC_INST_BUILD_ID, 0);
+            string strBuildID = (string)Registry.GetValue(strBaseRegKey, AC_INST_BUILD_ID, null);
             return strBuildID;
         }
 
@@ -76,7 +76,7 @@ namespace Access_Connections {
         public string GetACVersion()
         {
             string strBaseRegKey = HKLM + '\\' + AC_INSTALL_BASE_REG_KEY;
-            string strBuildID = (string)Registry.GetValue(strBaseRegKey, AC_INST_VERSION, 0);
+            string strBuildID = (string)Registry.GetValue(strBaseRegKey, AC_INST_VERSION, null);
             return strBuildID;
         }
     }
