@@ -136,9 +136,9 @@ namespace Access_Connections
                 if (UseExisting.IsChecked == true)
                 {
                     int ndxPhEntryId = ComboExistingEntries.SelectedIndex;
-                    // The selected indexes can be -1 when nothing is selected; only the upper
-                    // bound is checked here.
-                    if ((m_adaptInfo != null) && (m_PppoePhEntries != null) && (nAdapterId < m_adaptInfo.Length) && (ndxPhEntryId < m_PppoePhEntries.Length))//do not create Pppoe ntry if there's no valid adapter or phone entry
+                    // The selected indexes can be -1 when nothing is selected; both bounds
+                    // are checked here.
+                    if ((m_adaptInfo != null) && (m_PppoePhEntries != null) && (nAdapterId >= 0) && (ndxPhEntryId >= 0) && (nAdapterId < m_adaptInfo.Length) && (ndxPhEntryId < m_PppoePhEntries.Length))//do not create Pppoe ntry if there's no valid adapter or phone entry
                     {
                         ACMADAPTERINFO adptInfo = m_adaptInfo[nAdapterId];
                         PPPOE_PHONEBOOK_ENTRY pppoeEntry = m_PppoePhEntries[ndxPhEntryId];
@@ -147,7 +147,7 @@ namespace Access_Connections
                         m_objMainWindow.FrameConnectToInternet.GoBack();
                     }
                 }
-                else if (CreateNew.IsChecked == true)
+                else if ((CreateNew.IsChecked == true) && (m_adaptInfo != null) && (nAdapterId >= 0) && (nAdapterId < m_adaptInfo.Length))
                 {
                     // A new entry needs both a phonebook entry name and an ISP name; an empty
                     // string passed as the first argument to AddModifyPPPOEEntry is what this page
