@@ -23,11 +23,12 @@ namespace Access_Connections
         }
 
         /// <summary>
-        /// Marking every UI-thread exception handled keeps the application running and hides the
-        /// error.
+        /// Marking every UI-thread exception handled keeps the application running; the error is
+        /// traced.
         /// </summary>
         private void App_DispatcherUnhandledException(object sender, System.Windows.Threading.DispatcherUnhandledExceptionEventArgs e)
         {
+            System.Diagnostics.Trace.TraceError(e.Exception.ToString());
             e.Handled = true;
         }
     }
