@@ -512,12 +512,12 @@ namespace Access_Connections
 
         /// <summary>
         /// bResult means sharing is disabled by the profile and is inverted on return. Monitor mode
-        /// profiles, an empty adapter list, an inactive location or any error all leave it true, so
-        /// the method returns false in those cases.
+        /// profiles, an empty adapter list or an inactive location leave it false, so the method
+        /// returns true in those cases; any error sets it true, so the method returns false.
         /// </summary>
         private bool __IsACProfileAllowSoftAP()
         {
-            bool bResult = true;
+            bool bResult = false;
 
             try
             {
