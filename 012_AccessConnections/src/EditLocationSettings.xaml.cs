@@ -389,7 +389,7 @@ namespace Access_Connections
                         ACCOMWrapperLib.ACMADPTSETTINGS[] settingsArray = (ACCOMWrapperLib.ACMADPTSETTINGS[])sAcmLoc.m_vAdptSettings;
                         // The length check guards the [0] access; the default-WAN flag is recorded
                         // only for a default location whose first adapter is WWAN.
-                        if (settingsArray.Length > 0 && settingsArray[0].m_eAdptType == ACCOMWrapperLib.ACM_ADPT_TYPE.ACM_ADPT_TYPE_WAN_WWAN && sAcmLoc.m_bIsDefaultLocation == 1)
+                        if (settingsArray != null && settingsArray.Length > 0 && settingsArray[0].m_eAdptType == ACCOMWrapperLib.ACM_ADPT_TYPE.ACM_ADPT_TYPE_WAN_WWAN && sAcmLoc.m_bIsDefaultLocation == 1)
                         {
                             RegHlpr objHelper = new RegHlpr(m_objMainWindow);
                             objHelper.SetDefaultWanProfileDeleted();
