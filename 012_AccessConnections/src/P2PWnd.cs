@@ -85,8 +85,8 @@ namespace Access_Connections
         }
 
         /// <summary>
-        /// Once the control exists the close is cancelled and the window only hidden, so the Close
-        /// call below re-enters this handler rather than ending the window.
+        /// Once the control exists the close is cancelled and the window only hidden, rather than
+        /// ending the window.
         /// </summary>
         private void CancelClosingEventHander(object sender, System.ComponentModel.CancelEventArgs e)
         {
@@ -97,7 +97,7 @@ namespace Access_Connections
             }
 
             // Reached even before the control is loaded, when p2p is still null.
-            if (IsP2PActive())
+            if (p2p != null && IsP2PActive())
             {
                 if (MessageBox.Show("Do you want to leave the peer to peer community?", "Access Connections", MessageBoxButton.YesNo) == MessageBoxResult.No)
                 {
@@ -106,7 +106,6 @@ namespace Access_Connections
                 }
                 Stop();
             }
-            Close();
         }
 
         private void Frame_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
