@@ -150,10 +150,9 @@ namespace Access_Connections
             string regKey = HKLM + "\\" + AC_OPTIONS_REG_KEY;
 
             // The cast throws InvalidCastException when the value is stored as anything but a
-            // DWORD, and NullReferenceException when the Options key itself is absent, because
-            // Registry.GetValue returns null for a missing key and the default only for a missing
-            // value.
-            int iVal = (int)Registry.GetValue(regKey, AC_NETWORK_OPTIONS_REG_VALUE, iDefault);
+            // DWORD. Registry.GetValue returns null for a missing Options key and the default only
+            // for a missing value, so a null result falls back to the default.
+            int iVal = (int)(Registry.GetValue(regKey, AC_NETWORK_OPTIONS_REG_VALUE, iDefault) ?? iDefault);
             return iVal;
         }
 
@@ -316,9 +315,9 @@ namespace Access_Connections
             int iDefault = 30;
             string regKey = HKLM + "\\" + AC_OPTIONS_REG_KEY;
 
-            // Same cast hazard as GetNetworkOptions: a missing Options key or a non-DWORD value
-            // throws instead of returning 30.
-            int iVal = (int)Registry.GetValue(regKey, AC_NO_OF_PROFILE_AGING_DAYS, iDefault);
+            // Same cast hazard as GetNetworkOptions: a non-DWORD value throws instead of returning
+            // 30; a missing Options key returns 30.
+            int iVal = (int)(Registry.GetValue(regKey, AC_NO_OF_PROFILE_AGING_DAYS, iDefault) ?? iDefault);
             return iVal;
         }
 
@@ -341,9 +340,9 @@ namespace Access_Connections
         {
             string regKey = HKLM + "\\" + AC_OPTIONS_REG_KEY;
 
-            // These reads all return the raw DWORD with 0 as the default for a missing value, but
-            // throw if the key itself is missing.
-            int iVal = (int)Registry.GetValue(regKey, AC_RADIO_MSGBOX_REQUIRED, 0/*defaultvalue*/);
+            // These reads all return the raw DWORD with 0 as the default for a missing value or a
+            // missing Options key.
+            int iVal = (int)(Registry.GetValue(regKey, AC_RADIO_MSGBOX_REQUIRED, 0/*defaultvalue*/) ?? 0);
 
             return iVal;
         }
@@ -357,7 +356,7 @@ namespace Access_Connections
             string regKey = HKLM + "\\" + AC_OPTIONS_REG_KEY;
 
             // 1 means do not show, so the default 0 shows the warning.
-            int iVal = (int)Registry.GetValue(regKey, AC_DONOTSHOW_WARN_PROFILECONN, 0/*defaultvalue*/);
+            int iVal = (int)(Registry.GetValue(regKey, AC_DONOTSHOW_WARN_PROFILECONN, 0/*defaultvalue*/) ?? 0);
 
             return iVal;
         }
@@ -370,7 +369,7 @@ namespace Access_Connections
         {
             string regKey = HKLM + "\\" + AC_OPTIONS_REG_KEY;
 
-            int iVal = (int)Registry.GetValue(regKey, AC_DONOTSHOW_WARN_EXCLUSIVE_MODE, 0/*defaultvalue*/);
+            int iVal = (int)(Registry.GetValue(regKey, AC_DONOTSHOW_WARN_EXCLUSIVE_MODE, 0/*defaultvalue*/) ?? 0);
 
             return iVal;
         }
@@ -383,7 +382,7 @@ namespace Access_Connections
         {
             string regKey = HKLM + "\\" + AC_OPTIONS_REG_KEY;
 
-            int iVal = (int)Registry.GetValue(regKey, AC_LAST_ADVANCED_VIEW, 0/*defaultvalue*/);
+            int iVal = (int)(Registry.GetValue(regKey, AC_LAST_ADVANCED_VIEW, 0/*defaultvalue*/) ?? 0);
 
             return iVal;
         }
@@ -396,7 +395,7 @@ namespace Access_Connections
         {
             string regKey = HKLM + "\\" + AC_OPTIONS_REG_KEY;
 
-            int iVal = (int)Registry.GetValue(regKey, AC_INSTALLER_SHOWADVANCED, 0/*defaultvalue*/);
+            int iVal = (int)(Registry.GetValue(regKey, AC_INSTALLER_SHOWADVANCED, 0/*defaultvalue*/) ?? 0);
 
             return iVal;
         }
@@ -847,12 +846,11 @@ namespace Access_Connections
         /// <returns>notification options</returns>
         public int GetNotificationOptions()
         {
-            // Default notification flags used when the value is absent; the cast throws if the
-            // Options key is missing.
+            // Default notification flags used when the value or the Options key is absent.
             int iDefault = 12;
             string regKey = HKLM + "\\" + AC_OPTIONS_REG_KEY;
 
-            int iVal = (int)Registry.GetValue(regKey, AC_NOTIFICATION_OPTIONS_REG_VALUE, iDefault);
+            int iVal = (int)(Registry.GetValue(regKey, AC_NOTIFICATION_OPTIONS_REG_VALUE, iDefault) ?? iDefault);
             return iVal;
         }
 
