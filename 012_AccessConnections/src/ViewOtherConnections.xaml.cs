@@ -228,10 +228,12 @@ namespace Access_Connections
                 }
 
                 // Only adapters whose dwStatus is 0 are copied, so the array can have empty slots
-                // at the end. Index 0 is read even when no adapter passed that test; then it holds
-                // null and that null is handed to GetAdapterMediaConnectionStatus. With an empty
-                // PnP ID list, Length is 0 and indexing [0] throws.
-                bConnected = m_objMainWindow.AcPrfMgr.GetAdapterMediaConnectionStatus(strEthernetAdptPnpId[0]);
+                // at the end. The media status is queried only when at least one adapter passed
+                // that test.
+                if (i > 0)
+                {
+                    bConnected = m_objMainWindow.AcPrfMgr.GetAdapterMediaConnectionStatus(strEthernetAdptPnpId[0]);
+                }
             }
             return bConnected;
         }
@@ -650,7 +652,7 @@ namespace Access_Connections
        
         
         /// <summary>
-        /// This menu is built and opened on BtnEthernetConn, not on BtnModemConn.
+        /// This menu is built and opened on BtnModemConn.
         /// </summary>
         private void ModemIcon_MouseLeftButtonDown()
         {
@@ -665,15 +667,15 @@ namespace Access_Connections
                 /// Create and add the popup menu
                 ContextMenu cm = new ContextMenu();
                 m_objMainWindow.m_cViewWirelessLAN.AddEditPopMenuForConnectedAdapter(cm, new ViewWirelessLAN.EditClickHandler(menuItemEditModem_Click));
-                BtnEthernetConn.ContextMenu = cm;
-                if ((BtnEthernetConn.ContextMenu != null) && (BtnEthernetConn.ContextMenu.Items != null) && (BtnEthernetConn.ContextMenu.Items.Count == 1))
+                BtnModemConn.ContextMenu = cm;
+                if ((BtnModemConn.ContextMenu != null) && (BtnModemConn.ContextMenu.Items != null) && (BtnModemConn.ContextMenu.Items.Count == 1))
                 {
                     /// Set its attribute
                     ACCOMWrapperLib.ACMLOCATION curLocation = m_objMainWindow.AcPrfMgr.GetLocation(m_strConnectedModemProfileName);
                     EditLocationSettings editLocSettings = new EditLocationSettings(m_objMainWindow);
-                    ((MenuItem)BtnEthernetConn.ContextMenu.Items[0]).IsEnabled = editLocSettings.IsProfileModifyable(curLocation);
+                    ((MenuItem)BtnModemConn.ContextMenu.Items[0]).IsEnabled = editLocSettings.IsProfileModifyable(curLocation);
                 }
-                BtnEthernetConn.ContextMenu.IsOpen = true;
+                BtnModemConn.ContextMenu.IsOpen = true;
             }
         }
 
@@ -1205,7 +1207,7 @@ namespace Access_Connections
                     {
                         ACCOMWrapperLib.ACMCLANSETTINGS acDunLANSettings = m_objMainWindow.AcPrfMgr.GetAdaptersIpAddress(VpnSettings.m_szPhBkEntryName, true);
                         arrStaticIp = acDunLANSettings.m_acmLANSettings.m_vStaticIp;
-                        if (arrStaticIp.Length > 0)
+                        if (arrStaticIp != null && arrStaticIp.Length > 0)
                         {
                             foreach (String strAddress in arrStaticIp)
                             {
@@ -1292,7 +1294,7 @@ namespace Access_Connections
                     {
                         ACCOMWrapperLib.ACMCLANSETTINGS acDunLANSettings = m_objMainWindow.AcPrfMgr.GetAdaptersIpAddress(VpnSettings.m_szPhBkEntryName, true);
                         arrStaticIp = acDunLANSettings.m_acmLANSettings.m_vStaticIp;
-                        if (arrStaticIp.Length > 0)
+                        if (arrStaticIp != null && arrStaticIp.Length > 0)
                         {
                             foreach (String strAddress in arrStaticIp)
                             {
