@@ -291,7 +291,7 @@ namespace Access_Connections
 		    uint uiCCPProhibitFlags = 0;
             // The policy flags are read again on every scan, so a policy change applies without
             // restarting the page.
-            m_objMainWindow.AcPrfMgr.ReadCCPSettings(out uiPCPProhibitFlags, out uiCCPProhibitFlags, out uiPolOptions);
+            m_objMainWindow.AcPrfMgr.ReadCCPSettings(out uiCCPProhibitFlags, out uiPCPProhibitFlags, out uiPolOptions);
             bool bCCPFindWlanNW = (0 < (uiCCPProhibitFlags & CCP_DISABLE_FIND_WL_NW)) ? true : false;
             if (bCCPFindWlanNW)
             {
@@ -1058,8 +1058,8 @@ namespace Access_Connections
                 uint uiPolOptions = 0;
                 uint uiPCPProhibitFlags = 0;
                 uint uiCCPProhibitFlags = 0;
-                m_objMainWindow.AcPrfMgr.ReadCCPSettings(out uiPCPProhibitFlags, out uiCCPProhibitFlags, out uiPolOptions);
-                bool bLimitedUserWlanThruFw = (0 < (uiPCPProhibitFlags & CCP_ALLOW_LIMUSER_WLAN_PRF_THRU_FWLNW)) ? true : false;
+                m_objMainWindow.AcPrfMgr.ReadCCPSettings(out uiCCPProhibitFlags, out uiPCPProhibitFlags, out uiPolOptions);
+                bool bLimitedUserWlanThruFw = (0 < (uiCCPProhibitFlags & CCP_ALLOW_LIMUSER_WLAN_PRF_THRU_FWLNW)) ? true : false;
                 bool bAllowed = false;
                 if ((true == bAcAllowsLimitedUserToApplyProfiles) || (true == bIsUserAllowed) || (true == bLimitedUserWlanThruFw))
                 {
@@ -1216,9 +1216,10 @@ namespace Access_Connections
                             i++;
                         }
                     }
-                    // A network marked automatic privacy is created with no key and connected
-                    // straight away.
-                    if (sApData.eApPriv == ACCOMWrapperLib.ACM_WL_AP_PRIVACY.ACM_WAP_PRIVACY_AUTO)
+                    // An open network or one marked automatic privacy is created with no key and
+                    // connected straight away.
+                    if (sApData.eApPriv == ACCOMWrapperLib.ACM_WL_AP_PRIVACY.ACM_WAP_PRIVACY_FALSE
+                        || sApData.eApPriv == ACCOMWrapperLib.ACM_WL_AP_PRIVACY.ACM_WAP_PRIVACY_AUTO)
                     {
                         CreateDefaultAcLocation(strProfileName, m_strPnpID, sApData, "");
                         m_objMainWindow.AcPrfMgr.ConnectProfile(strProfileName);
@@ -1469,7 +1470,7 @@ namespace Access_Connections
             uint uiPolOptions = 0;
             uint uiPCPProhibitFlags = 0;
             uint uiCCPProhibitFlags = 0;
-            m_objMainWindow.AcPrfMgr.ReadCCPSettings(out uiPCPProhibitFlags, out uiCCPProhibitFlags, out uiPolOptions);
+            m_objMainWindow.AcPrfMgr.ReadCCPSettings(out uiCCPProhibitFlags, out uiPCPProhibitFlags, out uiPolOptions);
             // The policy bit overrides the defaults read above, so the order matters. Moving this
             // block above the defaults would let the defaults switch security settings back on.
             bool bChangesProhibited = (0 < (uiPCPProhibitFlags & PCP_DISALLOW_SECURITY_SETTINGS)) ? true : false;
@@ -2075,7 +2076,7 @@ namespace Access_Connections
                             m_objMainWindow.AcPrfMgr.GetAdaptersIpAddress(vpnSettings.m_szPhBkEntryName,true);
                         vIpAddr = (Array)acmSettings.m_acmLANSettings.m_vStaticIp;
 
-						if(0 < vIpAddr.Length)
+						if(null != vIpAddr && 0 < vIpAddr.Length)
 						{
                             foreach (String ip in vIpAddr)
                             {
@@ -2392,8 +2393,8 @@ namespace Access_Connections
                             ((MenuItem)(BtnWlanAnimation.ContextMenu.Items[1])).IsEnabled = objEditLocSettings.IsProfileModifyable(statusAcmLocation);
                         }
                     }
+                    BtnWlanAnimation.ContextMenu.IsOpen = true;
                 }
-                BtnWlanAnimation.ContextMenu.IsOpen = true;
             }
         }
         private void TimerProfileStatus_Elapsed(object sender, EventArgs e)
@@ -2466,8 +2467,8 @@ namespace Access_Connections
                             ((MenuItem)(BtnWlanAnimation.ContextMenu.Items[1])).IsEnabled = objEditLocSettings.IsProfileModifyable(statusAcmLocation);
                         }                        
                     }
+                    BtnWlanAnimation.ContextMenu.IsOpen = true;
                 }
-                BtnWlanAnimation.ContextMenu.IsOpen = true;	
 			}
         }
 
