@@ -704,7 +704,7 @@ namespace F3507gAPI
                 {
                     // 1604 means the radio is blocked by the W_Disable line. Software cannot
                     // switch it on while that holds.
-                    return 1604;
+                    return (int)Errors.RADIO_BLOCKED_BY_W_DISABLE;
                 }
 
                 // No operation.
@@ -713,7 +713,7 @@ namespace F3507gAPI
                 {
                     // 1601 means the radio is already on at the requested level, so nothing is
                     // sent to the card. SetRadioMode translates this code.
-                    return 1601;
+                    return (int)Errors.RADIO_ALREADY_ON;
                 }
 
                 myCard.Hardware.EnableGsmRadio(newFunctionLevel);
@@ -724,7 +724,7 @@ namespace F3507gAPI
                 if (myCard.Hardware.Radio.IsOn == false)
                 {
                     // 1602 means the radio is already off, so nothing is sent.
-                    return 1602;
+                    return (int)Errors.RADIO_ALREADY_OFF;
                 }
 
                 // Disconnect first, then disable radio. (This disable radio is 
@@ -1222,9 +1222,9 @@ namespace F3507gAPI
                 int err = SetRadioState(true, radioMode);
                 // For this call, "already at that level" (1601) is reported as 1603, so callers
                 // can tell "mode already set" apart from "radio already on".
-                if (err == 1601)
+                if (err == (int)Errors.RADIO_ALREADY_ON)
                 {
-                    return 1603;
+                    return (int)Errors.RADIO_MODE_ALREADY_SET;
                 }
                 return err;
             }
@@ -1496,19 +1496,19 @@ namespace F3507gAPI
             else if ((enableLock == true) &&
                 (myCard.Hardware.FacilityLockData.IsActiveSC) == true)
             {
-                return 1204;
+                return (int)Errors.SIMLOCK_ALREADY_ON;
             }
             else if ((enableLock == false) &&
                 (myCard.Hardware.FacilityLockData.IsActiveSC == false))
             {
-                return 1205;
+                return (int)Errors.SIMLOCK_ALREADY_OFF;
             }
 
             if (IsValidPIN(pin) == false)
             {
                 // 1202 is the code for a rejected PIN format. It is reused for the PUK checks
                 // further down.
-                return 1202;
+                return (int)Errors.WRONG_PIN_FORMAT;
             }
 
             // SUCCESS only means the request was sent. A wrong PIN is reported later through the
@@ -1662,7 +1662,7 @@ namespace F3507gAPI
             }
             if ((IsValidPIN(oldPIN) == false) || (IsValidPIN(newPin) == false))
             {
-                return 1202;
+                return (int)Errors.WRONG_PIN_FORMAT;
             }
             // The result of the change arrives through the card's events. SUCCESS only means the
             // request was sent.
@@ -1708,7 +1708,7 @@ namespace F3507gAPI
             {
                 if (IsValidPIN(pin) == false)
                 {
-                    return 1202;
+                    return (int)Errors.WRONG_PIN_FORMAT;
                 }
                 // A PIN is only sent while the SIM is locked. On an unlocked SIM,
                 // UNLOCK_NOT_NEEDED is returned, so a retry cannot use up an attempt.
@@ -1725,7 +1725,7 @@ namespace F3507gAPI
             {
                 if (!IsValidPUK(puk) || !IsValidPIN(pin))
                 {
-                    return 1202;
+                    return (int)Errors.WRONG_PIN_FORMAT;
                 }
                 if (myCard.Hardware.Lock.IsSimLocked)
                 {
@@ -1865,7 +1865,7 @@ namespace F3507gAPI
                     }
                     // 1501 is returned when the SIM is ready but the state is still not one that
                     // allows a connection.
-                    return 1501;
+                    return (int)Errors.CONNECT_NOT_ALLOWED;
             }
 
             // Disallow if plmn selection is executing.
@@ -2461,7 +2461,7 @@ namespace F3507gAPI
             {
                 // 1802 is returned when the receiver is off. SetGPSMode uses GPS_ALREADY_OFF for
                 // the same case.
-                return 1802;
+                return (int)Errors.GPS_ALREADY_OFF;
             }
             // Disallow if requested fix interval is already set.
             if (myCard.GPS.GPSControl.FixInterval == fixInterval)
@@ -2562,7 +2562,7 @@ namespace F3507gAPI
             catch (SystemException)
             {
                 // 1011 is returned when the resource lookup throws.
-                err = 1011;
+                err = (int)Errors.NOT_OK;
                 return "";
             }
         }

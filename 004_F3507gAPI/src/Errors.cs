@@ -4,8 +4,8 @@ namespace F3507gAPI
     /// Error codes of the API methods. The numbers are those of the method documentation where it
     /// gives one (1001 no SIM, 1002 SIM blocked, 1003 not open, 1004 already opened, 1005 busy, 1007 radio off, 1008 operation in
     /// progress, 1009 no reply, 1010 invalid parameter, 1011 internal error, 1012 GPS mode not
-    /// supported, 1013 not ready, 1101 no device); the others are grouped by area next to the
-    /// literal codes the core returns (12xx SIM, 15xx connection, 16xx radio, 18xx GPS).
+    /// supported, 1013 not ready, 1101 no device); the others are grouped by area (12xx SIM,
+    /// 15xx connection, 16xx radio, 18xx GPS).
     /// </summary>
     public enum Errors
     {

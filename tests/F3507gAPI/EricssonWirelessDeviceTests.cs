@@ -110,7 +110,7 @@ namespace Connections.Tests.F3507gAPI
 		{
 			Assert.Equal(0, device.SetRadioState(false));
 			Assert.False(device.GetRadioState(ref err));
-			Assert.Equal(1602, device.SetRadioState(false));
+			Assert.Equal((int)Errors.RADIO_ALREADY_OFF, device.SetRadioState(false));
 			device.GetNetworkStatus(ref err);
 			Assert.Equal((int)Errors.NO_SERVICE, err);
 			Assert.Equal((int)Errors.RADIO_OFF, device.SetRadioMode(RadioMode.TwoG));
@@ -118,7 +118,7 @@ namespace Connections.Tests.F3507gAPI
 			Assert.Equal(0, device.SetRadioState(true, RadioMode.TwoG));
 			Assert.Equal(RadioMode.TwoG, device.GetRadioMode(ref err));
 			Assert.Equal(ServiceType.Gsm, device.GetNetworkStatus(ref err).service);
-			Assert.Equal(1603, device.SetRadioMode(RadioMode.TwoG));
+			Assert.Equal((int)Errors.RADIO_MODE_ALREADY_SET, device.SetRadioMode(RadioMode.TwoG));
 			Assert.Equal(0, device.SetRadioMode(RadioMode.Automatic));
 			Assert.Equal(RadioMode.ThreeGPreferred, device.GetRadioMode(ref err));
 		}
@@ -187,7 +187,7 @@ namespace Connections.Tests.F3507gAPI
 			Assert.Equal(0, device.SetSIMLock(true, "1234"));
 			Assert.Equal(0, facility[1]);
 			Assert.True(device.GetSIMLock(ref err));
-			Assert.Equal(1204, device.SetSIMLock(true, "1234"));
+			Assert.Equal((int)Errors.SIMLOCK_ALREADY_ON, device.SetSIMLock(true, "1234"));
 
 			Assert.Equal(0, device.Reset());
 			Assert.Equal(LockType.Pin, device.GetSIMLockState(ref err));
@@ -317,7 +317,7 @@ namespace Connections.Tests.F3507gAPI
 		{
 			Assert.Equal((int)Errors.WRONG_INPUT_PARAM, device.EnableGPS(GPSMode.Standalone, 3601));
 			Assert.Equal((int)Errors.GPS_AGPS_NOT_SUPPORTED, device.EnableGPS(GPSMode.AssistedMEBased, 10));
-			Assert.Equal(1802, device.SetGPSFixInterval(10));
+			Assert.Equal((int)Errors.GPS_ALREADY_OFF, device.SetGPSFixInterval(10));
 			Assert.Equal(0, device.EnableGPS(GPSMode.Standalone, 3600));
 			Assert.Equal((int)Errors.GPS_FIX_INTERVAL_ALREADY_SET, device.SetGPSFixInterval(3600));
 			Assert.Equal((int)Errors.WRONG_INPUT_PARAM, device.SetGPSFixInterval(-1));
