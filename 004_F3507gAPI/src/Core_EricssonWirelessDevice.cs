@@ -14,19 +14,19 @@ using Microsoft.Win32;
 namespace F3507gAPI
 {
     /// <summary>
-    /// The Core_CalvalinWirelessDevice is a singleton object and is the master interface 
+    /// The Core_EricssonWirelessDevice is a singleton object and is the master interface 
     /// to the entire system.  All modules and access to the system is done through 
-    /// the Core_CalvalinWirelessDevice object.
+    /// the Core_EricssonWirelessDevice object.
     /// </summary>
     internal sealed class Core_EricssonWirelessDevice
     {
         /// <summary>Log application number. 
-        /// <para>Instance counter keeps track of the number of created Core_CalvalinWirelessDevice instances.</para>
+        /// <para>Instance counter keeps track of the number of created Core_EricssonWirelessDevice instances.</para>
         /// </summary>
         private static int instanceCount = 0;
 
         /// <summary>
-        /// Session ids start here and are pre-incremented on each successful GetCalvalinDevice
+        /// Session ids start here and are pre-incremented on each successful GetEricssonDevice
         /// call, so the first caller gets 1001, the next 1002, and so on. The failure id 101 can
         /// never clash with a real session id.
         /// </summary>
@@ -178,7 +178,7 @@ namespace F3507gAPI
 
 
         /// <summary>
-        /// Get a reference to the Core_CalvalinWirelessDevice.  This class must be
+        /// Get a reference to the Core_EricssonWirelessDevice.  This class must be
         /// access through a static method due to the singleton implementation.
         /// </summary>
         /// <param name="id"> 
@@ -186,7 +186,7 @@ namespace F3507gAPI
         /// This number is an unique value for each new instance.
         /// The application number will be set to 101 if this method fails.</para>
         /// </param>
-        /// <returns> Returns a reference to the singleton Core_CalvalinWirelessDevice
+        /// <returns> Returns a reference to the singleton Core_EricssonWirelessDevice
         /// object.  Returns null if failure.</returns>
         public static Core_EricssonWirelessDevice GetEricssonDevice(ref int id)
         {
@@ -270,8 +270,8 @@ namespace F3507gAPI
 
 
         /// <summary>
-        /// Close does a controlled disconnection of the Core_CalvalinWirelessDevice.
-        /// Will not close the object until all instances of Core_CalvalinWirelessDevice 
+        /// Close does a controlled disconnection of the Core_EricssonWirelessDevice.
+        /// Will not close the object until all instances of Core_EricssonWirelessDevice 
         /// is closed by user.
         /// </summary>
         internal void Close()
@@ -283,7 +283,7 @@ namespace F3507gAPI
 
 
         /// <summary>
-        /// Close does a controlled disconnection of the Core_CalvalinWirelessDevice.
+        /// Close does a controlled disconnection of the Core_EricssonWirelessDevice.
         /// </summary>
         /// <param name="force"></param>
         /// <para> If force is true, then the object will close and the instanceCounter
