@@ -23,20 +23,20 @@ namespace P2PControlLib {
     /// Detaches every sink still advised and releases the connection point.
     /// </summary>
     private void Cleanup() {
-      Monitor.Enter((object) this);
+      Monitor.Enter(this);
       try
       {
         if (this.m_ConnectionPoint == null)
           return;
         foreach (_IP2PControlEvents_SinkHelper eventSinkHelper in this.m_aEventSinkHelpers)
           this.m_ConnectionPoint.Unadvise(eventSinkHelper.m_dwCookie);
-        Marshal.ReleaseComObject((object) this.m_ConnectionPoint);
-        this.m_ConnectionPoint = (IConnectionPoint) null;
-        this.m_aEventSinkHelpers = (ArrayList) null;
+        Marshal.ReleaseComObject(this.m_ConnectionPoint);
+        this.m_ConnectionPoint = null;
+        this.m_aEventSinkHelpers = null;
       }
       finally
       {
-        Monitor.Exit((object) this);
+        Monitor.Exit(this);
       }
     }
   }

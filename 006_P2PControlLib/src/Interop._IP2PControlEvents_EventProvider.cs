@@ -17,15 +17,15 @@ namespace P2PControlLib {
     private void Init() {
       IConnectionPoint ppCP = null;
       Guid riid = new Guid(new byte[16]{
-        byte.MaxValue, (byte) 203, (byte) 72, (byte) 109, (byte) 118, (byte) 21, (byte) 135, (byte) 69, (byte) 167, (byte) 85, (byte) 12, (byte) 177, (byte) 95, (byte) 197, (byte) 185, (byte) 28
+        255, 203, 72, 109, 118, 21, 135, 69, 167, 85, 12, 177, 95, 197, 185, 28
       });
       this.m_ConnectionPointContainer.FindConnectionPoint(ref riid, out ppCP);
-      this.m_ConnectionPoint = (IConnectionPoint) ppCP;
+      this.m_ConnectionPoint = ppCP;
       this.m_aEventSinkHelpers = new ArrayList();
     }
 
     public void add_P2PError(_IP2PControlEvents_P2PErrorEventHandler handler) {
-      Monitor.Enter((object) this);
+      Monitor.Enter(this);
       try
       {
         // The point is null before the first subscription and again after the last one leaves, so
@@ -36,19 +36,19 @@ namespace P2PControlLib {
         int pdwCookie = 0;
         // Each subscriber gets its own sink and its own Advise, and the returned cookie is kept so
         // Unadvise can later detach exactly that sink.
-        this.m_ConnectionPoint.Advise((object) controlEventsSinkHelper, out pdwCookie);
+        this.m_ConnectionPoint.Advise(controlEventsSinkHelper, out pdwCookie);
         controlEventsSinkHelper.m_dwCookie = pdwCookie;
         controlEventsSinkHelper.m_P2PErrorDelegate = handler;
-        this.m_aEventSinkHelpers.Add((object) controlEventsSinkHelper);
+        this.m_aEventSinkHelpers.Add(controlEventsSinkHelper);
       }
       finally
       {
-        Monitor.Exit((object) this);
+        Monitor.Exit(this);
       }
     }
 
     public void remove_P2PError(_IP2PControlEvents_P2PErrorEventHandler handler) {
-      Monitor.Enter((object) this);
+      Monitor.Enter(this);
       try
       {
         // A remove with no live subscriptions does nothing.
@@ -62,8 +62,7 @@ namespace P2PControlLib {
           if (eventSinkHelper.m_P2PErrorDelegate != null)
           {
             // Only the first matching sink is removed, so a handler added twice needs two removes.
-            bool flag = ((Delegate) eventSinkHelper.m_P2PErrorDelegate).Equals((object) handler);
-            if (flag)
+            if (eventSinkHelper.m_P2PErrorDelegate.Equals(handler))
             {
               this.m_aEventSinkHelpers.RemoveAt(index);
               this.m_ConnectionPoint.Unadvise(eventSinkHelper.m_dwCookie);
@@ -71,9 +70,9 @@ namespace P2PControlLib {
               // and the connection point is released.
               if (count <= 1)
               {
-                Marshal.ReleaseComObject((object) this.m_ConnectionPoint);
-                this.m_ConnectionPoint = (IConnectionPoint) null;
-                this.m_aEventSinkHelpers = (ArrayList) null;
+                Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                this.m_ConnectionPoint = null;
+                this.m_aEventSinkHelpers = null;
                 break;
               }
               break;
@@ -83,31 +82,31 @@ namespace P2PControlLib {
       }
       finally
       {
-        Monitor.Exit((object) this);
+        Monitor.Exit(this);
       }
     }
 
     public void add_MemberChange(_IP2PControlEvents_MemberChangeEventHandler handler) {
-      Monitor.Enter((object) this);
+      Monitor.Enter(this);
       try
       {
         if (this.m_ConnectionPoint == null)
           this.Init();
         _IP2PControlEvents_SinkHelper controlEventsSinkHelper = new _IP2PControlEvents_SinkHelper();
         int pdwCookie = 0;
-        this.m_ConnectionPoint.Advise((object) controlEventsSinkHelper, out pdwCookie);
+        this.m_ConnectionPoint.Advise(controlEventsSinkHelper, out pdwCookie);
         controlEventsSinkHelper.m_dwCookie = pdwCookie;
         controlEventsSinkHelper.m_MemberChangeDelegate = handler;
-        this.m_aEventSinkHelpers.Add((object) controlEventsSinkHelper);
+        this.m_aEventSinkHelpers.Add(controlEventsSinkHelper);
       }
       finally
       {
-        Monitor.Exit((object) this);
+        Monitor.Exit(this);
       }
     }
 
     public void remove_MemberChange(_IP2PControlEvents_MemberChangeEventHandler handler) {
-      Monitor.Enter((object) this);
+      Monitor.Enter(this);
       try
       {
         if (this.m_aEventSinkHelpers == null)
@@ -118,16 +117,15 @@ namespace P2PControlLib {
           _IP2PControlEvents_SinkHelper eventSinkHelper = (_IP2PControlEvents_SinkHelper) this.m_aEventSinkHelpers[index];
           if (eventSinkHelper.m_MemberChangeDelegate != null)
           {
-            bool flag = ((Delegate) eventSinkHelper.m_MemberChangeDelegate).Equals((object) handler);
-            if (flag)
+            if (eventSinkHelper.m_MemberChangeDelegate.Equals(handler))
             {
               this.m_aEventSinkHelpers.RemoveAt(index);
               this.m_ConnectionPoint.Unadvise(eventSinkHelper.m_dwCookie);
               if (count <= 1)
               {
-                Marshal.ReleaseComObject((object) this.m_ConnectionPoint);
-                this.m_ConnectionPoint = (IConnectionPoint) null;
-                this.m_aEventSinkHelpers = (ArrayList) null;
+                Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                this.m_ConnectionPoint = null;
+                this.m_aEventSinkHelpers = null;
                 break;
               }
               break;
@@ -137,7 +135,7 @@ namespace P2PControlLib {
       }
       finally
       {
-        Monitor.Exit((object) this);
+        Monitor.Exit(this);
       }
     }
 
@@ -151,7 +149,7 @@ namespace P2PControlLib {
 
     public void Dispose() {
       this.Cleanup();
-      GC.SuppressFinalize((object) this);
+      GC.SuppressFinalize(this);
     }
   }
 }

@@ -18,16 +18,16 @@ namespace P2PControlLib {
         /// </summary>
         public int m_dwCookie;
         
-        public void P2PError(uint A_1) {
+        public void P2PError(uint ulReason) {
             // An event with no handler is dropped instead of calling a null delegate.
             if ((this.m_P2PErrorDelegate != null)) {
-                this.m_P2PErrorDelegate(A_1);
+                this.m_P2PErrorDelegate(ulReason);
             }
         }
         
-        public void MemberChange(bool A_1, string A_2, string A_3) {
+        public void MemberChange(bool fAdded, string lpUserName, string lpHostName) {
             if ((this.m_MemberChangeDelegate != null)) {
-                this.m_MemberChangeDelegate(A_1, A_2, A_3);
+                this.m_MemberChangeDelegate(fAdded, lpUserName, lpHostName);
             }
         }
         
