@@ -238,9 +238,9 @@ namespace Access_Connections
             UInt32 dwUserType;
             //read the local policies
             m_objMainWindow.AcPrfMgr.ReadCCPSettings(out dwPolicy, out dwProfilePolicy, out dwUserType);
-            bool blisDisallowPrinterSettings = ((dwProfilePolicy & (uint)PCP_DISALLOW_PRINTER_SETTINGS) > 0) ? true : false;
-            bool bSaveHomepage = ((dwProfilePolicy & (uint)PCP_DISALLOW_IE_HOMEPAGE_SETTINGS) > 0) ? true : false;
-            bool bSaveSecuritySettings = ((dwProfilePolicy & (uint)PCP_DISALLOW_SECURITY_SETTINGS) > 0) ? true : false;
+            bool blisDisallowPrinterSettings = ((dwProfilePolicy & PCP_DISALLOW_PRINTER_SETTINGS) > 0) ? true : false;
+            bool bSaveHomepage = ((dwProfilePolicy & PCP_DISALLOW_IE_HOMEPAGE_SETTINGS) > 0) ? true : false;
+            bool bSaveSecuritySettings = ((dwProfilePolicy & PCP_DISALLOW_SECURITY_SETTINGS) > 0) ? true : false;
             // If the toolbox's policy forbids push printer info, modify the UI
             if (blisDisallowPrinterSettings)
             {

@@ -255,7 +255,7 @@ namespace Access_Connections {
             uint dwMask = 0x00;
             m_objMainWindow.AcPrfMgr.ReadCCPSettings (out dwAppFlags,out dwMask,out uiData);
             // Only bit 0 of the app flags matters, e.g. 0x5 denies changes and 0x4 does not.
-            bool bGlobalSettingDisabled = ((dwAppFlags & (uint)CCP_DENY_CHANGES_TO_GLOBAL_SETTINGS) > 0) ? true : false;
+            bool bGlobalSettingDisabled = ((dwAppFlags & CCP_DENY_CHANGES_TO_GLOBAL_SETTINGS) > 0) ? true : false;
             return bGlobalSettingDisabled;
         }
 
