@@ -1,7 +1,7 @@
-// Stand-in for ACBluetoothManaged, the Bluetooth library of 012_AccessConnections: CACBluetooth with
-// the calls 012 makes, serving the services and the FTP folder tree of the devices it knows from
+// Stand-in for ACBluetoothManaged, the Bluetooth library of AccessConnections: CACBluetooth with
+// the calls AccessConnections makes, serving the services and the FTP folder tree of the devices it knows from
 // memory. GetFile copies a file's bytes into the chosen local folder. PairedDevices.reg beside it pairs
-// the same devices in the registry key where 012 lists the paired devices.
+// the same devices in the registry key where AccessConnections lists the paired devices.
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -1,5 +1,5 @@
 // Stand-in for the enums of ACCOMWrapperLib, the COM interop of the connection-manager service that
-// 012_AccessConnections talks to. Only the members 012 uses are declared. The files spell some
+// AccessConnections talks to. Only the members AccessConnections uses are declared. The files spell some
 // members in several ways; spellings of one meaning share one value.
 namespace ACCOMWrapperLib
 {

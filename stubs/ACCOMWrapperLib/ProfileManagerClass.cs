@@ -1,5 +1,5 @@
 // Stand-in for ProfileManagerClass of ACCOMWrapperLib, the COM interop of the connection-manager
-// service that 012_AccessConnections talks to. Only the calls 012 makes are here; each answers from
+// service that AccessConnections talks to. Only the calls AccessConnections makes are here; each answers from
 // the service's in-memory state (ServiceState.cs), one call at a time as the service takes them.
 // Registry operations write the machine's registry, and on Windows the service's notices are posted
 // to all top-level windows, as the service does. Failures of the service come back as COMException,

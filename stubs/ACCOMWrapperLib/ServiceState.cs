@@ -1,4 +1,4 @@
-// Stand-in for the connection-manager service behind ACCOMWrapperLib (used by 012_AccessConnections):
+// Stand-in for the connection-manager service behind ACCOMWrapperLib (used by AccessConnections):
 // the state that service keeps, held in memory. Every ProfileManagerClass talks to the one service,
 // as every COM client of the real service does.
 using System;

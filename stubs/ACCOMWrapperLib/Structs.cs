@@ -1,5 +1,5 @@
 // Stand-in for the structs and classes of ACCOMWrapperLib, the COM interop of the connection-manager
-// service that 012_AccessConnections talks to. Only the fields 012 uses are declared.
+// service that AccessConnections talks to. Only the fields AccessConnections uses are declared.
 using System;
 
 namespace ACCOMWrapperLib

@@ -1,5 +1,5 @@
 // Stand-in for the wireless module's card library (Semc.MobileComputing.Pcsw): the enums that the
-// module API (004) and the SMS tool (009) use, under every name they use.
+// module API (F3507gAPI) and the SMS tool (F3507gAPISMS) use, under every name they use.
 namespace Semc.MobileComputing.Pcsw.Card
 {
     public enum LockType

@@ -12,7 +12,7 @@ using Xunit;
 
 namespace Connections.Tests.SMS
 {
-	// Starts the SMS tool the way 004 does (Log.Start, new SMSCore(card, true), card.Start,
+	// Starts the SMS tool the way F3507gAPI does (Log.Start, new SMSCore(card, true), card.Start,
 	// StartSMSDialog), with the user's data folder in a temporary folder. A script runs on the
 	// tool's UI thread once the SMS window is shown; message boxes are answered and recorded, and
 	// modal dialogs are handed to the handler the script registered.
