@@ -70,7 +70,7 @@ namespace Access_Connections
 
                     // With no adapter settings the type and description stay empty. With more than
                     // one, the type is MULTI and the description stays empty.
-                    if (vAdptSettings.Length > 0)
+                    if (vAdptSettings != null && vAdptSettings.Length > 0)
                     {
                         if (vAdptSettings.Length > 1)
                         {
