@@ -658,8 +658,8 @@ namespace Access_Connections
         {
             if (m_bIsModemConnected == true && m_objMainWindow.m_cViewWirelessLAN.CanLimitedUserApplyProfile() == true)
             {
-                String szActiveEthernetProfile = m_objMainWindow.GetConnectedProfileByAdapter(ACCOMWrapperLib.ACM_ADPT_TYPE.ACM_ADPT_DIALUP);
-                if ("" == szActiveEthernetProfile)
+                String szActiveModemProfile = m_objMainWindow.GetConnectedProfileByAdapter(ACCOMWrapperLib.ACM_ADPT_TYPE.ACM_ADPT_DIALUP);
+                if ("" == szActiveModemProfile)
                 {
                     return;
                 }
@@ -681,18 +681,18 @@ namespace Access_Connections
 
         private void menuItemEditModem_Click(object sender, RoutedEventArgs e)
         {
-            String szActiveEthernetProfile = m_objMainWindow.GetConnectedProfileByAdapter(ACCOMWrapperLib.ACM_ADPT_TYPE.ACM_ADPT_DIALUP);
-            if ("" == szActiveEthernetProfile)
+            String szActiveModemProfile = m_objMainWindow.GetConnectedProfileByAdapter(ACCOMWrapperLib.ACM_ADPT_TYPE.ACM_ADPT_DIALUP);
+            if ("" == szActiveModemProfile)
             {
                 return;
             }
 
             bool bLocationModifyable = false;
-            bLocationModifyable = AcPInvoke.IsProfileModifyableForWpf(szActiveEthernetProfile);
+            bLocationModifyable = AcPInvoke.IsProfileModifyableForWpf(szActiveModemProfile);
             if (true == bLocationModifyable)
             {
                 Int64 ptr_WindowHandle = new System.Windows.Interop.WindowInteropHelper(m_objMainWindow).Handle.ToInt64();
-                AcPInvoke.LaunchPageOfEditPropSheetForWpf(szActiveEthernetProfile, AcPInvoke.AC_WIZARD_ACTIVE_PAGE.AC_SET_ACTIVE_MODEM_PAGE, ptr_WindowHandle);
+                AcPInvoke.LaunchPageOfEditPropSheetForWpf(szActiveModemProfile, AcPInvoke.AC_WIZARD_ACTIVE_PAGE.AC_SET_ACTIVE_MODEM_PAGE, ptr_WindowHandle);
                 m_objMainWindow.RefreshComboProfileList();                
                 System.Diagnostics.Process.Start("AcWin7Hlpr.exe", "createjumplist");
             }            
