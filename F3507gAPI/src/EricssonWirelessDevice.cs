@@ -271,26 +271,35 @@ namespace F3507gAPI
                 SetupEvents();
 
                 // This re-enables each notification the application had turned on before the
-                // reset, including the three GPS event types, as Reset does.
-                if (toBeNotified.Contains(EventType.DeviceCommunicatingEvent)) theDevice.StartNotify(EventType.DeviceCommunicatingEvent);
-                if (toBeNotified.Contains(EventType.DeviceInsertedEvent)) theDevice.StartNotify(EventType.DeviceInsertedEvent);
-                if (toBeNotified.Contains(EventType.RadioEvent)) theDevice.StartNotify(EventType.RadioEvent);
-                if (toBeNotified.Contains(EventType.SignalStrengthEvent)) theDevice.StartNotify(EventType.SignalStrengthEvent);
-
-                if (toBeNotified.Contains(EventType.SIMLockStatusEvent)) theDevice.StartNotify(EventType.SIMLockStatusEvent);
-                if (toBeNotified.Contains(EventType.SIMUnlockEvent)) theDevice.StartNotify(EventType.SIMUnlockEvent);
-                if (toBeNotified.Contains(EventType.SIMUnlockRetryEvent)) theDevice.StartNotify(EventType.SIMUnlockRetryEvent);
-                if (toBeNotified.Contains(EventType.NetworkStatusEvent)) theDevice.StartNotify(EventType.NetworkStatusEvent);
-                if (toBeNotified.Contains(EventType.ConnectionStatusEvent)) theDevice.StartNotify(EventType.ConnectionStatusEvent);
-                if (toBeNotified.Contains(EventType.ConnectionStatisticsEvent)) theDevice.StartNotify(EventType.ConnectionStatisticsEvent);
-                if (toBeNotified.Contains(EventType.FacilityLockEvent)) theDevice.StartNotify(EventType.FacilityLockEvent);
-                if (toBeNotified.Contains(EventType.PLMNsIdentifiedEvent)) theDevice.StartNotify(EventType.PLMNsIdentifiedEvent);
-                if (toBeNotified.Contains(EventType.PLMNSelectionModeEvent)) theDevice.StartNotify(EventType.PLMNSelectionModeEvent);
-
-                if (toBeNotified.Contains(EventType.GPSDeviceFoundEvent)) theDevice.StartNotify(EventType.GPSDeviceFoundEvent);
-                if (toBeNotified.Contains(EventType.GPSStatusEvent)) theDevice.StartNotify(EventType.GPSStatusEvent);
-                if (toBeNotified.Contains(EventType.GPSModeChangedEvent)) theDevice.StartNotify(EventType.GPSModeChangedEvent);
+                // reset, as Reset does.
+                RestoreNotifications();
             }
+        }
+
+        /// <summary>
+        /// Turns back on, on the device handle fetched after a reset, every notification the
+        /// application had turned on, including the three GPS event types.
+        /// </summary>
+        private void RestoreNotifications()
+        {
+            if (toBeNotified.Contains(EventType.DeviceCommunicatingEvent)) theDevice.StartNotify(EventType.DeviceCommunicatingEvent);
+            if (toBeNotified.Contains(EventType.DeviceInsertedEvent)) theDevice.StartNotify(EventType.DeviceInsertedEvent);
+            if (toBeNotified.Contains(EventType.RadioEvent)) theDevice.StartNotify(EventType.RadioEvent);
+            if (toBeNotified.Contains(EventType.SignalStrengthEvent)) theDevice.StartNotify(EventType.SignalStrengthEvent);
+
+            if (toBeNotified.Contains(EventType.SIMLockStatusEvent)) theDevice.StartNotify(EventType.SIMLockStatusEvent);
+            if (toBeNotified.Contains(EventType.SIMUnlockEvent)) theDevice.StartNotify(EventType.SIMUnlockEvent);
+            if (toBeNotified.Contains(EventType.SIMUnlockRetryEvent)) theDevice.StartNotify(EventType.SIMUnlockRetryEvent);
+            if (toBeNotified.Contains(EventType.NetworkStatusEvent)) theDevice.StartNotify(EventType.NetworkStatusEvent);
+            if (toBeNotified.Contains(EventType.ConnectionStatusEvent)) theDevice.StartNotify(EventType.ConnectionStatusEvent);
+            if (toBeNotified.Contains(EventType.ConnectionStatisticsEvent)) theDevice.StartNotify(EventType.ConnectionStatisticsEvent);
+            if (toBeNotified.Contains(EventType.FacilityLockEvent)) theDevice.StartNotify(EventType.FacilityLockEvent);
+            if (toBeNotified.Contains(EventType.PLMNsIdentifiedEvent)) theDevice.StartNotify(EventType.PLMNsIdentifiedEvent);
+            if (toBeNotified.Contains(EventType.PLMNSelectionModeEvent)) theDevice.StartNotify(EventType.PLMNSelectionModeEvent);
+
+            if (toBeNotified.Contains(EventType.GPSDeviceFoundEvent)) theDevice.StartNotify(EventType.GPSDeviceFoundEvent);
+            if (toBeNotified.Contains(EventType.GPSStatusEvent)) theDevice.StartNotify(EventType.GPSStatusEvent);
+            if (toBeNotified.Contains(EventType.GPSModeChangedEvent)) theDevice.StartNotify(EventType.GPSModeChangedEvent);
         }
 
         /// <summary>
@@ -1967,24 +1976,7 @@ namespace F3507gAPI
                 SetupEvents();
                 // This puts every notification type back, including GPS, so the application's
                 // StartNotify choices last through a Reset.
-                if (toBeNotified.Contains(EventType.DeviceCommunicatingEvent)) theDevice.StartNotify(EventType.DeviceCommunicatingEvent);
-                if (toBeNotified.Contains(EventType.DeviceInsertedEvent)) theDevice.StartNotify(EventType.DeviceInsertedEvent);
-                if (toBeNotified.Contains(EventType.RadioEvent)) theDevice.StartNotify(EventType.RadioEvent);
-                if (toBeNotified.Contains(EventType.SignalStrengthEvent)) theDevice.StartNotify(EventType.SignalStrengthEvent);
-
-                if (toBeNotified.Contains(EventType.SIMLockStatusEvent)) theDevice.StartNotify(EventType.SIMLockStatusEvent);
-                if (toBeNotified.Contains(EventType.SIMUnlockEvent)) theDevice.StartNotify(EventType.SIMUnlockEvent);
-                if (toBeNotified.Contains(EventType.SIMUnlockRetryEvent)) theDevice.StartNotify(EventType.SIMUnlockRetryEvent);
-                if (toBeNotified.Contains(EventType.NetworkStatusEvent)) theDevice.StartNotify(EventType.NetworkStatusEvent);
-                if (toBeNotified.Contains(EventType.ConnectionStatusEvent)) theDevice.StartNotify(EventType.ConnectionStatusEvent);
-                if (toBeNotified.Contains(EventType.ConnectionStatisticsEvent)) theDevice.StartNotify(EventType.ConnectionStatisticsEvent);
-                if (toBeNotified.Contains(EventType.FacilityLockEvent)) theDevice.StartNotify(EventType.FacilityLockEvent);
-                if (toBeNotified.Contains(EventType.PLMNsIdentifiedEvent)) theDevice.StartNotify(EventType.PLMNsIdentifiedEvent);
-                if (toBeNotified.Contains(EventType.PLMNSelectionModeEvent)) theDevice.StartNotify(EventType.PLMNSelectionModeEvent);
-
-                if (toBeNotified.Contains(EventType.GPSDeviceFoundEvent)) theDevice.StartNotify(EventType.GPSDeviceFoundEvent);
-                if (toBeNotified.Contains(EventType.GPSStatusEvent)) theDevice.StartNotify(EventType.GPSStatusEvent);
-                if (toBeNotified.Contains(EventType.GPSModeChangedEvent)) theDevice.StartNotify(EventType.GPSModeChangedEvent);
+                RestoreNotifications();
 
                 // isOpen is set again only if a device was found. On failure the wrapper stays
                 // closed and the error code is replaced.
