@@ -235,7 +235,7 @@ namespace Access_Connections
         public static extern bool IsValidPlatformForACRunningForWpf();
 
         [DllImport("ACHelper.dll")]
-        public static extern void ACHlprGetLangSubDirFromLangID([MarshalAs(UnmanagedType.LPTStr)]string szLangSubDir);
+        public static extern void ACHlprGetLangSubDirFromLangID([MarshalAs(UnmanagedType.LPTStr)]System.Text.StringBuilder szLangSubDir);
         
         public static void LaunchDiagnosticsForWpf(string sProfileName, long nHandle)
         {
